@@ -332,9 +332,9 @@ namespace QuickPlan.Source
                     double wptlat = GetDoubleFromDict(plan, string.Concat("wptlat", i));
                     double wptlon = GetDoubleFromDict(plan, string.Concat("wptlon", i));
 
-                    // The heading and distance for each waypoint are measured from the departure
-                    // point, not from the previous waypoint.
-                    prevHeading = (int)DegreeBearing(new LatLng(GetDoubleFromDict(plan, "deplat"), GetDoubleFromDict(plan, "deplon")), new LatLng(wptlat, wptlon));
+                    // The heading and distance for each waypoint are measured from the previous
+                    // waypoint.
+                    prevHeading = (int)DegreeBearing(new LatLng(prevLat, prevLon), new LatLng(wptlat, wptlon));
 
                     planItems.Add(new WaypointArray()
                                       {
@@ -343,12 +343,14 @@ namespace QuickPlan.Source
                                           Ident = GetStringFromDict(plan, string.Concat("wptid", i)), 
                                           WaypointType = GetIntFromDict(plan, string.Concat("wpttype", i)), 
                                           DistanceNM =
-                                              HaversineDistance(new LatLng(GetDoubleFromDict(plan, "deplat"), GetDoubleFromDict(plan, "deplon")), 
+                                              HaversineDistance(new LatLng(prevLat, prevLon), 
                                               new LatLng(wptlat, wptlon)), 
                                           HeadingT = prevHeading, 
                                           HeadingM = GetMagHeading(prevHeading, wptlat, wptlon), 
                                           WaypointName = string.Empty
                                       });
+                    prevLat = wptlat;
+                    prevLon = wptlon;
                 }
                 else
                 {
@@ -356,12 +358,13 @@ namespace QuickPlan.Source
                 }
             }
 
-            // Remove the last waypoint and take the previous position from the waypoint before it.
+            // Remove the last waypoint (the arrival again) and take the previous position from the
+            // waypoint now last, planItems[k] being wpt k+1.
             if (planItems.Count > 1)
             {
                 planItems.RemoveAt(planItems.Count - 1);
-                prevLat = GetDoubleFromDict(plan, "wptlat" + (planItems.Count - 1));
-                prevLon = GetDoubleFromDict(plan, "wptlon" + (planItems.Count - 1));
+                prevLat = GetDoubleFromDict(plan, "wptlat" + planItems.Count);
+                prevLon = GetDoubleFromDict(plan, "wptlon" + planItems.Count);
             }
 
             // The arrival leg is measured from that previous position.

@@ -8,7 +8,6 @@ using Android.OS;
 using Android.Widget;
 using Android.Preferences;
 using Java.Lang;
-using Android.Telephony;
 using Android.Webkit;
 
 namespace QuickPlan.Source

@@ -102,11 +102,11 @@ namespace QuickPlan.Source
         /// </summary>
         public static void SetSaveDeleteButtonStates(Android.App.Activity activity)
         {
-            var button = activity.FindViewById<ImageButton>(Resource.Id.buttonSaveFlightplan);
+            var button = activity.FindViewById<ImageButton>(Resource.Id.flightplan_save);
             button.Enabled = Globals.ButtonSaveFlightplanEnabled;
             button.Clickable = button.Enabled;
 
-            button = activity.FindViewById<ImageButton>(Resource.Id.buttonDeleteFlightplan);
+            button = activity.FindViewById<ImageButton>(Resource.Id.flightplan_delete);
             button.Enabled = Globals.ButtonDeleteFlightplanEnabled;
             button.Clickable = button.Enabled;
         }

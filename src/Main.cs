@@ -86,7 +86,7 @@ namespace QuickPlan.Source {
         public override void OnBackPressed() {
             ISharedPreferences preferences = PreferenceManager.GetDefaultSharedPreferences(Application);
             var exitWithoutPromptOnBackPress = preferences.GetBoolean(GetString(Resource.String.exit_without_prompt_on_back_press), false);
-            if(exitWithoutPromptOnBackPress) {
+            if(!exitWithoutPromptOnBackPress) {
                 new AlertDialog.Builder(this)
                 .SetTitle(GetString(Resource.String.label_exit_prompt_title))
                 .SetMessage(GetString(Resource.String.label_exit_prompt_message))
@@ -353,7 +353,7 @@ namespace QuickPlan.Source {
             var factoryInflater           = LayoutInflater.From(this);
             FlightplanSaveView            = factoryInflater.Inflate(Resource.Layout.dialog_flightplan_save, null);
             // Set default name of flightplan textview
-            var displayname               = FlightplanSaveView.FindViewById<TextView>(Resource.Id.displayname);
+            var displayname               = FlightplanSaveView.FindViewById<TextView>(Resource.Id.flightPlanName);
             displayname.Text              = GetString(Resource.String.default_flightplan_name);
 
             var builder                   = new AlertDialog.Builder(this);
@@ -364,12 +364,17 @@ namespace QuickPlan.Source {
             builder.SetNegativeButton(GetString(Resource.String.label_okcancel_prompt_negative), CancelSaveFlightplanClicked);
             FlightplanSaveDialog          = builder.Create();
 
-            new SaveFlightplanTask1(this, GetString(Resource.String.waiting_for_json_waypoints), FlightplanSaveView, progressBar, FlightplanSaveDialog).Execute();
+            new SaveFlightplanTask1(this, GetString(Resource.String.flightplanserverdbfetchurlkey), FlightplanSaveView, progressBar, FlightplanSaveDialog).Execute();
         }
 
         void SaveFlightplanClicked(Object sender, DialogClickEventArgs e) {
+            // Remember the chosen plan type: SaveFlightplanTask1 selects it on the next save
+            var spinner                     = FlightplanSaveView.FindViewById<Spinner>(Resource.Id.flightPlanTypeSpinner);
+            ISharedPreferencesEditor editor = PreferenceManager.GetDefaultSharedPreferences(Application).Edit();
+            editor.PutString(GetString(Resource.String.PrefStatePlanTypeSpinner), spinner.SelectedItemPosition.ToString());
+            editor.Commit();
             Globals.RefreshLatestWaypoints();
-            new SaveFlightplanTask2(this, GetString(Resource.String.waiting_for_json_waypoints), FlightplanSaveView, FlightplanSaveDialog, Globals.LatestWaypoints).Execute();
+            new SaveFlightplanTask2(this, GetString(Resource.String.flightplanserverdbfetchurlkey), FlightplanSaveView, FlightplanSaveDialog, Globals.LatestWaypoints).Execute();
         }
 
         void CancelSaveFlightplanClicked(Object sender, DialogClickEventArgs e) {
@@ -559,7 +564,7 @@ namespace QuickPlan.Source {
             var utf8Encoding               = new UTF8Encoding();
             var content                    = utf8Encoding.GetBytes(Globals.LatestWaypoints);
             var preferences                = PreferenceManager.GetDefaultSharedPreferences(Application);
-            var altitude                   = preferences.GetInt(GetString(Resource.String.pref_key_rew_profile_altitude), 5500);
+            var altitude                   = preferences.GetInt(GetString(Resource.String.PrefKeyWaypointAltitude), 5500);
             var display                    = WindowManager.DefaultDisplay;
             var url  = Globals.ValleTixJson.FetchValue(this, GetString(Resource.String.html_profile_graph_url));
             var uri  = string.Format(url, display.Width, (int) (display.Width*0.2f), altitude);

@@ -28,11 +28,9 @@ namespace QuickPlan.Source
 			var item = GetItem(position);
 
 			view.FindViewById<TextView>(Resource.Id.mapTypeSelectTitle).Text = item.Item1; 
-			// The second tuple value, the detail text, goes into the row's filename field.
-			view.FindViewById<TextView>(Resource.Id.mapTypeSelectFilename).Text = item.Item2; 
+			view.FindViewById<TextView>(Resource.Id.mapTypeSelectDetail).Text = item.Item2; 
 			view.FindViewById<ImageView>(Resource.Id.mapTypeSelectImage).SetImageResource(item.Item3); 
-			// The fourth tuple value, the map file name, goes into the row's detail field.
-			view.FindViewById<TextView>(Resource.Id.mapTypeSelectDetail).Text = item.Item4; 
+			view.FindViewById<TextView>(Resource.Id.mapTypeSelectFilename).Text = item.Item4; 
 			view.FindViewById<TextView>(Resource.Id.mapTypeSelectType).Text = Convert.ToString(item.Item5); 
 
 			return view;

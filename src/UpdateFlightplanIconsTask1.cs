@@ -7,7 +7,6 @@ using System.Text;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Widget;
 

@@ -7,7 +7,6 @@ using Android.Preferences;
 using System.Collections.Generic;
 using System.Json;
 using Android.Webkit;
-using Android.Text;
 using System;
 
 namespace QuickPlan.Source
@@ -167,14 +166,15 @@ namespace QuickPlan.Source
                 }
             }
 
-            // A new adapter is set on every rebuild. The long-click handler below is also added
-            // again on each call.
+            // A new adapter is set on every rebuild. The long-click handler below is replaced, so
+            // it stays subscribed once.
             ListAdapter = new WaypointsAdapter(this, this.waypoints);
 
             // Enable long-click on a list row (used to insert or delete waypoints)
             // http://docs.xamarin.com/android/tutorials/User_Interface_Basics/Lists_at_Run-Time/Handling_Item_Selection
             //
             this.ListView.LongClickable = true;
+            this.ListView.ItemLongClick -= new EventHandler<AdapterView.ItemLongClickEventArgs>(this.OnListItemLongClick);
             this.ListView.ItemLongClick += new EventHandler<AdapterView.ItemLongClickEventArgs>(this.OnListItemLongClick);
 
             // Heights arrive asynchronously and only fill in MaxLegAltFeet on the rows already

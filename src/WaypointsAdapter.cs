@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using Android.Content;
 using System.Json;
 using System.Timers;
-using Android.Views.Animations;
 
 namespace QuickPlan.Source
 {
