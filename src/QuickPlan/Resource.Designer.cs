@@ -77,6 +77,9 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f060000
 			public const int blank_text_size = 2131099648;
 			
+			// aapt resource value: 0x7f060001
+			public const int title = 2131099649;
+			
 			static Dimension() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -96,11 +99,29 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f020002
 			public const int airport_seaplane = 2130837506;
 			
+			// aapt resource value: 0x7f02003a
+			public const int airway = 2130837562;
+			
+			// aapt resource value: 0x7f02003b
+			public const int arrival_procedure = 2130837563;
+			
+			// aapt resource value: 0x7f02003c
+			public const int aviationstar = 2130837564;
+			
 			// aapt resource value: 0x7f020003
 			public const int back48x48 = 2130837507;
 			
 			// aapt resource value: 0x7f020004
 			public const int backrepeat = 2130837508;
+			
+			// aapt resource value: 0x7f02003d
+			public const int bluearrow = 2130837565;
+			
+			// aapt resource value: 0x7f02003e
+			public const int bluebullet = 2130837566;
+			
+			// aapt resource value: 0x7f02003f
+			public const int bluediamond = 2130837567;
 			
 			// aapt resource value: 0x7f020005
 			public const int btnaptsearch = 2130837509;
@@ -180,8 +201,59 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f02001e
 			public const int fix = 2130837534;
 			
+			// aapt resource value: 0x7f020040
+			public const int gaugeicon = 2130837568;
+			
+			// aapt resource value: 0x7f020041
+			public const int geopolass = 2130837569;
+			
+			// aapt resource value: 0x7f020042
+			public const int greenbullet = 2130837570;
+			
+			// aapt resource value: 0x7f020043
+			public const int helipad = 2130837571;
+			
+			// aapt resource value: 0x7f020044
+			public const int ic_clipboard_holo_light = 2130837572;
+			
+			// aapt resource value: 0x7f020045
+			public const int ic_clipboard_holo_right = 2130837573;
+			
+			// aapt resource value: 0x7f020046
+			public const int ic_dialog_alert_hand = 2130837574;
+			
+			// aapt resource value: 0x7f020047
+			public const int ic_dialog_alert_info = 2130837575;
+			
+			// aapt resource value: 0x7f020048
+			public const int ic_dialog_alert_map = 2130837576;
+			
+			// aapt resource value: 0x7f020049
+			public const int ic_dialog_alert_question = 2130837577;
+			
+			// aapt resource value: 0x7f02004a
+			public const int ic_dialog_alert_warning = 2130837578;
+			
+			// aapt resource value: 0x7f02004b
+			public const int icao = 2130837579;
+			
+			// aapt resource value: 0x7f02004c
+			public const int icaowld = 2130837580;
+			
 			// aapt resource value: 0x7f02001f
 			public const int icon = 2130837535;
+			
+			// aapt resource value: 0x7f02004d
+			public const int invalid_waypoint = 2130837581;
+			
+			// aapt resource value: 0x7f02004e
+			public const int jeppgeopiceurope = 2130837582;
+			
+			// aapt resource value: 0x7f02004f
+			public const int jeppgeopicus = 2130837583;
+			
+			// aapt resource value: 0x7f020050
+			public const int lightbulb = 2130837584;
 			
 			// aapt resource value: 0x7f020020
 			public const int maptype_ak_wac = 2130837536;
@@ -252,14 +324,41 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f020036
 			public const int ndb = 2130837558;
 			
+			// aapt resource value: 0x7f020051
+			public const int orangebullet = 2130837585;
+			
+			// aapt resource value: 0x7f020052
+			public const int sid = 2130837586;
+			
 			// aapt resource value: 0x7f020037
 			public const int splash = 2130837559;
 			
 			// aapt resource value: 0x7f020038
 			public const int star = 2130837560;
 			
+			// aapt resource value: 0x7f020053
+			public const int terrain = 2130837587;
+			
+			// aapt resource value: 0x7f020054
+			public const int user_waypoint = 2130837588;
+			
+			// aapt resource value: 0x7f020055
+			public const int vfrsec = 2130837589;
+			
+			// aapt resource value: 0x7f020056
+			public const int vfrsecw = 2130837590;
+			
+			// aapt resource value: 0x7f020057
+			public const int vfrwac = 2130837591;
+			
 			// aapt resource value: 0x7f020039
 			public const int vor = 2130837561;
+			
+			// aapt resource value: 0x7f020058
+			public const int whitebullet = 2130837592;
+			
+			// aapt resource value: 0x7f020059
+			public const int yellowbullet = 2130837593;
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -270,6 +369,9 @@ namespace QuickPlan {
 		}
 		
 		public partial class Id {
+			
+			// aapt resource value: 0x7f0a0041
+			public const int airport_search = 2131361857;
 			
 			// aapt resource value: 0x7f0a003f
 			public const int btnAltHundredMinus = 2131361855;
@@ -337,8 +439,71 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f0a0016
 			public const int btnZoomOut = 2131361814;
 			
+			// aapt resource value: 0x7f0a0042
+			public const int button_decrement100 = 2131361858;
+			
+			// aapt resource value: 0x7f0a0043
+			public const int button_decrement1000 = 2131361859;
+			
+			// aapt resource value: 0x7f0a0044
+			public const int button_increment100 = 2131361860;
+			
+			// aapt resource value: 0x7f0a0045
+			public const int button_increment1000 = 2131361861;
+			
+			// aapt resource value: 0x7f0a0046
+			public const int chartTypeDescription = 2131361862;
+			
+			// aapt resource value: 0x7f0a0047
+			public const int chartTypeIconImage = 2131361863;
+			
+			// aapt resource value: 0x7f0a0048
+			public const int chartTypeName = 2131361864;
+			
+			// aapt resource value: 0x7f0a0049
+			public const int chartTypeUrl = 2131361865;
+			
+			// aapt resource value: 0x7f0a004a
+			public const int chart_types = 2131361866;
+			
+			// aapt resource value: 0x7f0a004b
+			public const int checkBox1 = 2131361867;
+			
 			// aapt resource value: 0x7f0a0003
 			public const int chkFavourite = 2131361795;
+			
+			// aapt resource value: 0x7f0a004c
+			public const int clear = 2131361868;
+			
+			// aapt resource value: 0x7f0a004d
+			public const int displayname = 2131361869;
+			
+			// aapt resource value: 0x7f0a004e
+			public const int editText1 = 2131361870;
+			
+			// aapt resource value: 0x7f0a004f
+			public const int flightPlanName = 2131361871;
+			
+			// aapt resource value: 0x7f0a0050
+			public const int flightPlanTypeSpinner = 2131361872;
+			
+			// aapt resource value: 0x7f0a0051
+			public const int flightplan_delete = 2131361873;
+			
+			// aapt resource value: 0x7f0a0052
+			public const int flightplan_save = 2131361874;
+			
+			// aapt resource value: 0x7f0a0053
+			public const int flightplans = 2131361875;
+			
+			// aapt resource value: 0x7f0a0054
+			public const int graph = 2131361876;
+			
+			// aapt resource value: 0x7f0a0055
+			public const int heatmap = 2131361877;
+			
+			// aapt resource value: 0x7f0a0056
+			public const int imageview = 2131361878;
 			
 			// aapt resource value: 0x7f0a0004
 			public const int imgChartTypeIcon = 2131361796;
@@ -376,14 +541,104 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f0a0040
 			public const int lblWaypointsHeaderPadding = 2131361856;
 			
+			// aapt resource value: 0x7f0a0057
+			public const int mapTypeSelectDetail = 2131361879;
+			
+			// aapt resource value: 0x7f0a0058
+			public const int mapTypeSelectFilename = 2131361880;
+			
+			// aapt resource value: 0x7f0a0059
+			public const int mapTypeSelectImage = 2131361881;
+			
+			// aapt resource value: 0x7f0a005a
+			public const int mapTypeSelectTitle = 2131361882;
+			
+			// aapt resource value: 0x7f0a005b
+			public const int mapTypeSelectType = 2131361883;
+			
+			// aapt resource value: 0x7f0a005c
+			public const int map_types = 2131361884;
+			
+			// aapt resource value: 0x7f0a005d
+			public const int maps = 2131361885;
+			
+			// aapt resource value: 0x7f0a005e
+			public const int planTypeDescription = 2131361886;
+			
+			// aapt resource value: 0x7f0a005f
+			public const int planTypeFilename = 2131361887;
+			
+			// aapt resource value: 0x7f0a0060
+			public const int planTypeIconImage = 2131361888;
+			
+			// aapt resource value: 0x7f0a0061
+			public const int planTypeName = 2131361889;
+			
+			// aapt resource value: 0x7f0a0062
+			public const int preferences = 2131361890;
+			
+			// aapt resource value: 0x7f0a0063
+			public const int profile = 2131361891;
+			
+			// aapt resource value: 0x7f0a0064
+			public const int profileprogressbar = 2131361892;
+			
 			// aapt resource value: 0x7f0a0022
 			public const int progressProfileGraph = 2131361826;
+			
+			// aapt resource value: 0x7f0a0065
+			public const int radar = 2131361893;
+			
+			// aapt resource value: 0x7f0a0066
+			public const int reload = 2131361894;
+			
+			// aapt resource value: 0x7f0a0067
+			public const int settings = 2131361895;
+			
+			// aapt resource value: 0x7f0a0068
+			public const int simbrief = 2131361896;
 			
 			// aapt resource value: 0x7f0a0028
 			public const int spinnerFlightplans = 2131361832;
 			
 			// aapt resource value: 0x7f0a000e
 			public const int textviewPlaceholder = 2131361806;
+			
+			// aapt resource value: 0x7f0a0069
+			public const int textview_alt = 2131361897;
+			
+			// aapt resource value: 0x7f0a006a
+			public const int textview_altitude = 2131361898;
+			
+			// aapt resource value: 0x7f0a006b
+			public const int textview_description = 2131361899;
+			
+			// aapt resource value: 0x7f0a006c
+			public const int textview_dist = 2131361900;
+			
+			// aapt resource value: 0x7f0a006d
+			public const int textview_extra = 2131361901;
+			
+			// aapt resource value: 0x7f0a006e
+			public const int textview_hdg = 2131361902;
+			
+			// aapt resource value: 0x7f0a006f
+			public const int textview_lat = 2131361903;
+			
+			// aapt resource value: 0x7f0a0070
+			public const int textview_lon = 2131361904;
+			
+			// aapt resource value: 0x7f0a0071
+			public const int textview_name = 2131361905;
+			
+			// aapt resource value: 0x7f0a0072
+			public const int textview_placeholder = 2131361906;
+			
+			// aapt resource value: 0x7f0a0073
+			public const int toggle_navaids = 2131361907;
+			
+			// aapt resource value: 0x7f0a0074
+			public const int toggle_weather = 2131361908;
 			
 			// aapt resource value: 0x7f0a0006
 			public const int txtChartTypeDescription = 2131361798;
@@ -463,8 +718,14 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f0a0035
 			public const int txtWaypointTerrAltHeader = 2131361845;
 			
+			// aapt resource value: 0x7f0a0075
+			public const int waypoints = 2131361909;
+			
 			// aapt resource value: 0x7f0a000d
 			public const int webviewPlaceholder = 2131361805;
+			
+			// aapt resource value: 0x7f0a0076
+			public const int webview_placeholder = 2131361910;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -476,11 +737,77 @@ namespace QuickPlan {
 		
 		public partial class Integer {
 			
+			// aapt resource value: 0x7f090018
+			public const int GuiJSONNavAidRequestTimeout = 2131296280;
+			
+			// aapt resource value: 0x7f090019
+			public const int GuiMapTypeGeoPolHigh = 2131296281;
+			
+			// aapt resource value: 0x7f09001a
+			public const int GuiMapTypeGeoPolHighLow = 2131296282;
+			
+			// aapt resource value: 0x7f09001b
+			public const int GuiMapTypeGeoPolLow = 2131296283;
+			
+			// aapt resource value: 0x7f09001c
+			public const int GuiMapTypeHiResVFRSecE = 2131296284;
+			
+			// aapt resource value: 0x7f09001d
+			public const int GuiMapTypeHiResVFRSecW = 2131296285;
+			
+			// aapt resource value: 0x7f09001e
+			public const int GuiMapTypeHiResWACMap = 2131296286;
+			
+			// aapt resource value: 0x7f09001f
+			public const int GuiMapTypeJeppGeoEurope = 2131296287;
+			
+			// aapt resource value: 0x7f090020
+			public const int GuiMapTypeJeppGeoUS = 2131296288;
+			
+			// aapt resource value: 0x7f090021
+			public const int GuiMapTypeJeppTopoUSA = 2131296289;
+			
+			// aapt resource value: 0x7f090022
+			public const int GuiMapTypeLoResICAOProg = 2131296290;
+			
+			// aapt resource value: 0x7f090023
+			public const int GuiMapTypeLoResICAOWorld = 2131296291;
+			
+			// aapt resource value: 0x7f090024
+			public const int GuiMapTypeLoResSectE = 2131296292;
+			
+			// aapt resource value: 0x7f090025
+			public const int GuiMapTypeLoResSectW = 2131296293;
+			
+			// aapt resource value: 0x7f090026
+			public const int GuiMapTypeLoResWACMap = 2131296294;
+			
+			// aapt resource value: 0x7f090027
+			public const int GuiMapTypeWorld = 2131296295;
+			
+			// aapt resource value: 0x7f090028
+			public const int GuiPlanKeyEnabled = 2131296296;
+			
+			// aapt resource value: 0x7f090029
+			public const int GuiPlanKeyRouteFlightPlan = 2131296297;
+			
+			// aapt resource value: 0x7f09002a
+			public const int HttpRequestReadWriteTimeoutMs = 2131296298;
+			
+			// aapt resource value: 0x7f09002b
+			public const int NullPlanTypeKey = 2131296299;
+			
+			// aapt resource value: 0x7f09002c
+			public const int alpha_level = 2131296300;
+			
 			// aapt resource value: 0x7f090007
 			public const int flightplan_type_enabled = 2131296263;
 			
 			// aapt resource value: 0x7f090006
 			public const int flightplan_type_unknown = 2131296262;
+			
+			// aapt resource value: 0x7f09002d
+			public const int http_gettimeout = 2131296301;
 			
 			// aapt resource value: 0x7f090001
 			public const int http_timeout = 2131296257;
@@ -542,6 +869,18 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f090002
 			public const int navaids_activity_result = 2131296258;
 			
+			// aapt resource value: 0x7f09002e
+			public const int requestCode_Flightplans = 2131296302;
+			
+			// aapt resource value: 0x7f09002f
+			public const int requestCode_Navaids = 2131296303;
+			
+			// aapt resource value: 0x7f090030
+			public const int requestCode_Waypoints = 2131296304;
+			
+			// aapt resource value: 0x7f090031
+			public const int requestCode_Weather = 2131296305;
+			
 			// aapt resource value: 0x7f090000
 			public const int toggle_buttons_transparency = 2131296256;
 			
@@ -570,6 +909,9 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f030003
 			public const int Main = 2130903043;
 			
+			// aapt resource value: 0x7f03000b
+			public const int MapTypeSelectRow = 2130903051;
+			
 			// aapt resource value: 0x7f030004
 			public const int MapTypes = 2130903044;
 			
@@ -591,6 +933,21 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f03000a
 			public const int Weather = 2130903050;
 			
+			// aapt resource value: 0x7f03000c
+			public const int charttype = 2130903052;
+			
+			// aapt resource value: 0x7f03000d
+			public const int dialog_airport_search = 2130903053;
+			
+			// aapt resource value: 0x7f03000e
+			public const int dialog_flightplan_save = 2130903054;
+			
+			// aapt resource value: 0x7f03000f
+			public const int flightplan_listview = 2130903055;
+			
+			// aapt resource value: 0x7f030010
+			public const int vatsimweather = 2130903056;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -603,6 +960,309 @@ namespace QuickPlan {
 			
 			// aapt resource value: 0x7f080000
 			public const int ApplicationName = 2131230720;
+			
+			// aapt resource value: 0x7f08014d
+			public const int CommandDeleteWaypoint = 2131231053;
+			
+			// aapt resource value: 0x7f08014e
+			public const int CommandHideWeather = 2131231054;
+			
+			// aapt resource value: 0x7f08014f
+			public const int CommandShowStormAlert = 2131231055;
+			
+			// aapt resource value: 0x7f080150
+			public const int CommandShowTemperature = 2131231056;
+			
+			// aapt resource value: 0x7f080151
+			public const int CommandShowVatsimBooking = 2131231057;
+			
+			// aapt resource value: 0x7f080152
+			public const int CommandShowWeatherRadar = 2131231058;
+			
+			// aapt resource value: 0x7f080153
+			public const int CommandShowWeatherVis = 2131231059;
+			
+			// aapt resource value: 0x7f080154
+			public const int CommandShowWindAltMetar = 2131231060;
+			
+			// aapt resource value: 0x7f080155
+			public const int DownloadFlightplanCheckFormat = 2131231061;
+			
+			// aapt resource value: 0x7f080156
+			public const int DownloadFlightplanCreateFolder = 2131231062;
+			
+			// aapt resource value: 0x7f080157
+			public const int DownloadFlightplanFail = 2131231063;
+			
+			// aapt resource value: 0x7f080158
+			public const int DownloadFlightplanFinished = 2131231064;
+			
+			// aapt resource value: 0x7f080159
+			public const int DualMap = 2131231065;
+			
+			// aapt resource value: 0x7f08015a
+			public const int FileTypeAirport = 2131231066;
+			
+			// aapt resource value: 0x7f08015b
+			public const int HttpContentType = 2131231067;
+			
+			// aapt resource value: 0x7f08015c
+			public const int HttpPost = 2131231068;
+			
+			// aapt resource value: 0x7f08015d
+			public const int HttpPostMethod = 2131231069;
+			
+			// aapt resource value: 0x7f08015e
+			public const int JSHideRouteCities = 2131231070;
+			
+			// aapt resource value: 0x7f08015f
+			public const int JSSetMapTypeFile = 2131231071;
+			
+			// aapt resource value: 0x7f080160
+			public const int JSShowRouteAirway = 2131231072;
+			
+			// aapt resource value: 0x7f080161
+			public const int JSShowRouteCities = 2131231073;
+			
+			// aapt resource value: 0x7f080162
+			public const int JSShowRouteFIR = 2131231074;
+			
+			// aapt resource value: 0x7f080163
+			public const int JSShowRouteNDB = 2131231075;
+			
+			// aapt resource value: 0x7f080164
+			public const int JSShowRouteVOR = 2131231076;
+			
+			// aapt resource value: 0x7f080165
+			public const int JSShowRouteWPT = 2131231077;
+			
+			// aapt resource value: 0x7f080166
+			public const int MapType = 2131231078;
+			
+			// aapt resource value: 0x7f080167
+			public const int MapTypesGeoPolHigh = 2131231079;
+			
+			// aapt resource value: 0x7f080168
+			public const int MapTypesGeoPolHighDetail = 2131231080;
+			
+			// aapt resource value: 0x7f080169
+			public const int MapTypesGeoPolHighFilename = 2131231081;
+			
+			// aapt resource value: 0x7f08016a
+			public const int MapTypesGeoPolHighLow = 2131231082;
+			
+			// aapt resource value: 0x7f08016b
+			public const int MapTypesGeoPolHighLowDetail = 2131231083;
+			
+			// aapt resource value: 0x7f08016c
+			public const int MapTypesGeoPolHighLowFilename = 2131231084;
+			
+			// aapt resource value: 0x7f08016d
+			public const int MapTypesGeoPolLow = 2131231085;
+			
+			// aapt resource value: 0x7f08016e
+			public const int MapTypesGeoPolLowDetail = 2131231086;
+			
+			// aapt resource value: 0x7f08016f
+			public const int MapTypesGeoPolLowFilename = 2131231087;
+			
+			// aapt resource value: 0x7f080170
+			public const int MapTypesHiResVFRSecE = 2131231088;
+			
+			// aapt resource value: 0x7f080171
+			public const int MapTypesHiResVFRSecEDetail = 2131231089;
+			
+			// aapt resource value: 0x7f080172
+			public const int MapTypesHiResVFRSecEFilename = 2131231090;
+			
+			// aapt resource value: 0x7f080173
+			public const int MapTypesHiResVFRSecW = 2131231091;
+			
+			// aapt resource value: 0x7f080174
+			public const int MapTypesHiResVFRSecWDetail = 2131231092;
+			
+			// aapt resource value: 0x7f080175
+			public const int MapTypesHiResVFRSecWFilename = 2131231093;
+			
+			// aapt resource value: 0x7f080176
+			public const int MapTypesHiResWACMap = 2131231094;
+			
+			// aapt resource value: 0x7f080177
+			public const int MapTypesHiResWACMapDetail = 2131231095;
+			
+			// aapt resource value: 0x7f080178
+			public const int MapTypesHiResWACMapFilename = 2131231096;
+			
+			// aapt resource value: 0x7f080179
+			public const int MapTypesJeppGeoEurope = 2131231097;
+			
+			// aapt resource value: 0x7f08017a
+			public const int MapTypesJeppGeoEuropeDetail = 2131231098;
+			
+			// aapt resource value: 0x7f08017b
+			public const int MapTypesJeppGeoEuropeFilename = 2131231099;
+			
+			// aapt resource value: 0x7f08017c
+			public const int MapTypesJeppGeoUS = 2131231100;
+			
+			// aapt resource value: 0x7f08017d
+			public const int MapTypesJeppGeoUSDetail = 2131231101;
+			
+			// aapt resource value: 0x7f08017e
+			public const int MapTypesJeppGeoUSFilename = 2131231102;
+			
+			// aapt resource value: 0x7f08017f
+			public const int MapTypesJeppTopoUSA = 2131231103;
+			
+			// aapt resource value: 0x7f080180
+			public const int MapTypesJeppTopoUSADetail = 2131231104;
+			
+			// aapt resource value: 0x7f080181
+			public const int MapTypesJeppTopoUSAFilename = 2131231105;
+			
+			// aapt resource value: 0x7f080182
+			public const int MapTypesLoResICAOProg = 2131231106;
+			
+			// aapt resource value: 0x7f080183
+			public const int MapTypesLoResICAOProgDetail = 2131231107;
+			
+			// aapt resource value: 0x7f080184
+			public const int MapTypesLoResICAOProgFilename = 2131231108;
+			
+			// aapt resource value: 0x7f080185
+			public const int MapTypesLoResICAOWorld = 2131231109;
+			
+			// aapt resource value: 0x7f080186
+			public const int MapTypesLoResICAOWorldDetail = 2131231110;
+			
+			// aapt resource value: 0x7f080187
+			public const int MapTypesLoResICAOWorldFilename = 2131231111;
+			
+			// aapt resource value: 0x7f080188
+			public const int MapTypesLoResSectE = 2131231112;
+			
+			// aapt resource value: 0x7f080189
+			public const int MapTypesLoResSectEDetail = 2131231113;
+			
+			// aapt resource value: 0x7f08018a
+			public const int MapTypesLoResSectEFilename = 2131231114;
+			
+			// aapt resource value: 0x7f08018b
+			public const int MapTypesLoResSectW = 2131231115;
+			
+			// aapt resource value: 0x7f08018c
+			public const int MapTypesLoResSectWDetail = 2131231116;
+			
+			// aapt resource value: 0x7f08018d
+			public const int MapTypesLoResSectWFilename = 2131231117;
+			
+			// aapt resource value: 0x7f08018e
+			public const int MapTypesLoResWACMap = 2131231118;
+			
+			// aapt resource value: 0x7f08018f
+			public const int MapTypesLoResWACMapDetail = 2131231119;
+			
+			// aapt resource value: 0x7f080190
+			public const int MapTypesLoResWACMapFilename = 2131231120;
+			
+			// aapt resource value: 0x7f080191
+			public const int MapTypesWorld = 2131231121;
+			
+			// aapt resource value: 0x7f080192
+			public const int MapTypesWorldDetail = 2131231122;
+			
+			// aapt resource value: 0x7f080193
+			public const int MapTypesWorldFilename = 2131231123;
+			
+			// aapt resource value: 0x7f080194
+			public const int MenuItemName_HideAll = 2131231124;
+			
+			// aapt resource value: 0x7f080195
+			public const int MenuItemName_StormAlert = 2131231125;
+			
+			// aapt resource value: 0x7f080196
+			public const int MenuItemName_Temperature = 2131231126;
+			
+			// aapt resource value: 0x7f080197
+			public const int MenuItemName_VatsimBooking = 2131231127;
+			
+			// aapt resource value: 0x7f080198
+			public const int MenuItemName_WeatherRadar = 2131231128;
+			
+			// aapt resource value: 0x7f080199
+			public const int MenuItemName_WeatherVis = 2131231129;
+			
+			// aapt resource value: 0x7f08019a
+			public const int MenuItemName_WindAltMetar = 2131231130;
+			
+			// aapt resource value: 0x7f08019b
+			public const int MenuItemWeatherOff = 2131231131;
+			
+			// aapt resource value: 0x7f08019c
+			public const int NavaidsCities = 2131231132;
+			
+			// aapt resource value: 0x7f08019d
+			public const int NavaidsFIR = 2131231133;
+			
+			// aapt resource value: 0x7f08019e
+			public const int NavaidsHideAll = 2131231134;
+			
+			// aapt resource value: 0x7f08019f
+			public const int NavaidsNDB = 2131231135;
+			
+			// aapt resource value: 0x7f0801a0
+			public const int NavaidsRoutes = 2131231136;
+			
+			// aapt resource value: 0x7f0801a1
+			public const int NavaidsShowAll = 2131231137;
+			
+			// aapt resource value: 0x7f0801a2
+			public const int NavaidsVOR = 2131231138;
+			
+			// aapt resource value: 0x7f0801a3
+			public const int NavaidsWPT = 2131231139;
+			
+			// aapt resource value: 0x7f0801a4
+			public const int PayloadPostFlightplan1 = 2131231140;
+			
+			// aapt resource value: 0x7f0801a5
+			public const int PlanIconPngFilenameSuffix = 2131231141;
+			
+			// aapt resource value: 0x7f0801a6
+			public const int PlanIconPngRequest = 2131231142;
+			
+			// aapt resource value: 0x7f0801a7
+			public const int PrefKeyWaypointAltitude = 2131231143;
+			
+			// aapt resource value: 0x7f0801a8
+			public const int PrefStatePlanTypeSpinner = 2131231144;
+			
+			// aapt resource value: 0x7f0801a9
+			public const int RefreshPlanWaypoint = 2131231145;
+			
+			// aapt resource value: 0x7f0801aa
+			public const int RefreshPlankeySort = 2131231146;
+			
+			// aapt resource value: 0x7f0801ab
+			public const int TextCancel = 2131231147;
+			
+			// aapt resource value: 0x7f0801ac
+			public const int TextNone = 2131231148;
+			
+			// aapt resource value: 0x7f0801ad
+			public const int TextOk = 2131231149;
+			
+			// aapt resource value: 0x7f0801ae
+			public const int TextOtOtDelete = 2131231150;
+			
+			// aapt resource value: 0x7f0801af
+			public const int TextOtOtDeleteWaypoint = 2131231151;
+			
+			// aapt resource value: 0x7f0801b0
+			public const int UnknownFlightPlanTypeDesc = 2131231152;
+			
+			// aapt resource value: 0x7f0801b1
+			public const int ValleTixKeyWaypointHeightsUrl = 2131231153;
 			
 			// aapt resource value: 0x7f08003c
 			public const int airport_search_favourite = 2131230780;
@@ -630,6 +1290,141 @@ namespace QuickPlan {
 			
 			// aapt resource value: 0x7f080032
 			public const int cancel = 2131230770;
+			
+			// aapt resource value: 0x7f0801b2
+			public const int chart_desc_AKSEC = 2131231154;
+			
+			// aapt resource value: 0x7f0801b3
+			public const int chart_desc_AKWAC = 2131231155;
+			
+			// aapt resource value: 0x7f0801b4
+			public const int chart_desc_AUONC = 2131231156;
+			
+			// aapt resource value: 0x7f0801b5
+			public const int chart_desc_CAONC = 2131231157;
+			
+			// aapt resource value: 0x7f0801b6
+			public const int chart_desc_CUWAC = 2131231158;
+			
+			// aapt resource value: 0x7f0801b7
+			public const int chart_desc_EUONC = 2131231159;
+			
+			// aapt resource value: 0x7f0801b8
+			public const int chart_desc_NZAero = 2131231160;
+			
+			// aapt resource value: 0x7f0801b9
+			public const int chart_desc_SAONC = 2131231161;
+			
+			// aapt resource value: 0x7f0801ba
+			public const int chart_desc_SkyVector = 2131231162;
+			
+			// aapt resource value: 0x7f0801bb
+			public const int chart_desc_USERH = 2131231163;
+			
+			// aapt resource value: 0x7f0801bc
+			public const int chart_desc_USERL = 2131231164;
+			
+			// aapt resource value: 0x7f0801bd
+			public const int chart_desc_USHeli = 2131231165;
+			
+			// aapt resource value: 0x7f0801be
+			public const int chart_desc_USSEC = 2131231166;
+			
+			// aapt resource value: 0x7f0801bf
+			public const int chart_desc_USTAC = 2131231167;
+			
+			// aapt resource value: 0x7f0801c0
+			public const int chart_desc_USWAC = 2131231168;
+			
+			// aapt resource value: 0x7f0801c1
+			public const int chart_name_AKSEC = 2131231169;
+			
+			// aapt resource value: 0x7f0801c2
+			public const int chart_name_AKWAC = 2131231170;
+			
+			// aapt resource value: 0x7f0801c3
+			public const int chart_name_AUONC = 2131231171;
+			
+			// aapt resource value: 0x7f0801c4
+			public const int chart_name_CAONC = 2131231172;
+			
+			// aapt resource value: 0x7f0801c5
+			public const int chart_name_CUWAC = 2131231173;
+			
+			// aapt resource value: 0x7f0801c6
+			public const int chart_name_EUONC = 2131231174;
+			
+			// aapt resource value: 0x7f0801c7
+			public const int chart_name_NZAero = 2131231175;
+			
+			// aapt resource value: 0x7f0801c8
+			public const int chart_name_SAONC = 2131231176;
+			
+			// aapt resource value: 0x7f0801c9
+			public const int chart_name_SkyVector = 2131231177;
+			
+			// aapt resource value: 0x7f0801ca
+			public const int chart_name_USERH = 2131231178;
+			
+			// aapt resource value: 0x7f0801cb
+			public const int chart_name_USERL = 2131231179;
+			
+			// aapt resource value: 0x7f0801cc
+			public const int chart_name_USHeli = 2131231180;
+			
+			// aapt resource value: 0x7f0801cd
+			public const int chart_name_USSEC = 2131231181;
+			
+			// aapt resource value: 0x7f0801ce
+			public const int chart_name_USTAC = 2131231182;
+			
+			// aapt resource value: 0x7f0801cf
+			public const int chart_name_USWAC = 2131231183;
+			
+			// aapt resource value: 0x7f0801d0
+			public const int chart_url_AKSEC = 2131231184;
+			
+			// aapt resource value: 0x7f0801d1
+			public const int chart_url_AKWAC = 2131231185;
+			
+			// aapt resource value: 0x7f0801d2
+			public const int chart_url_AUONC = 2131231186;
+			
+			// aapt resource value: 0x7f0801d3
+			public const int chart_url_CAONC = 2131231187;
+			
+			// aapt resource value: 0x7f0801d4
+			public const int chart_url_CUWAC = 2131231188;
+			
+			// aapt resource value: 0x7f0801d5
+			public const int chart_url_EUONC = 2131231189;
+			
+			// aapt resource value: 0x7f0801d6
+			public const int chart_url_NZAero = 2131231190;
+			
+			// aapt resource value: 0x7f0801d7
+			public const int chart_url_SAONC = 2131231191;
+			
+			// aapt resource value: 0x7f0801d8
+			public const int chart_url_SkyVector = 2131231192;
+			
+			// aapt resource value: 0x7f0801d9
+			public const int chart_url_USERH = 2131231193;
+			
+			// aapt resource value: 0x7f0801da
+			public const int chart_url_USERL = 2131231194;
+			
+			// aapt resource value: 0x7f0801db
+			public const int chart_url_USHeli = 2131231195;
+			
+			// aapt resource value: 0x7f0801dc
+			public const int chart_url_USSEC = 2131231196;
+			
+			// aapt resource value: 0x7f0801dd
+			public const int chart_url_USTAC = 2131231197;
+			
+			// aapt resource value: 0x7f0801de
+			public const int chart_url_USWAC = 2131231198;
 			
 			// aapt resource value: 0x7f0800c6
 			public const int charttype_aksec1 = 2131230918;
@@ -769,11 +1564,20 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f080044
 			public const int check_sdcard = 2131230788;
 			
+			// aapt resource value: 0x7f0801df
+			public const int clearcache = 2131231199;
+			
 			// aapt resource value: 0x7f08003d
 			public const int cloudmade_leaflet = 2131230781;
 			
 			// aapt resource value: 0x7f080045
 			public const int complete_profile = 2131230789;
+			
+			// aapt resource value: 0x7f0801e0
+			public const int default_flightplan_name = 2131231200;
+			
+			// aapt resource value: 0x7f0801e1
+			public const int defaultflightplanfoldername = 2131231201;
 			
 			// aapt resource value: 0x7f080030
 			public const int delete = 2131230768;
@@ -787,8 +1591,74 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f080021
 			public const int draw_flightplan_from_array_and_zoom = 2131230753;
 			
+			// aapt resource value: 0x7f0801e2
+			public const int entitlement_cachefile = 2131231202;
+			
+			// aapt resource value: 0x7f0801e3
+			public const int entitlementdburlkey = 2131231203;
+			
+			// aapt resource value: 0x7f0801e4
+			public const int exit_without_prompt_on_back_press = 2131231204;
+			
 			// aapt resource value: 0x7f080047
 			public const int exitquickplan = 2131230791;
+			
+			// aapt resource value: 0x7f0801e5
+			public const int favouriteSimbriefUsernameUrlEncoded = 2131231205;
+			
+			// aapt resource value: 0x7f0801e6
+			public const int favourite_airport_icao = 2131231206;
+			
+			// aapt resource value: 0x7f0801e7
+			public const int favourite_simbrief_userid = 2131231207;
+			
+			// aapt resource value: 0x7f0801e8
+			public const int feature_charts_aksec = 2131231208;
+			
+			// aapt resource value: 0x7f0801e9
+			public const int feature_charts_akwac = 2131231209;
+			
+			// aapt resource value: 0x7f0801ea
+			public const int feature_charts_auonc = 2131231210;
+			
+			// aapt resource value: 0x7f0801eb
+			public const int feature_charts_caonc = 2131231211;
+			
+			// aapt resource value: 0x7f0801ec
+			public const int feature_charts_euonc = 2131231212;
+			
+			// aapt resource value: 0x7f0801ed
+			public const int feature_charts_nzaero = 2131231213;
+			
+			// aapt resource value: 0x7f0801ee
+			public const int feature_charts_saonc = 2131231214;
+			
+			// aapt resource value: 0x7f0801ef
+			public const int feature_charts_userh = 2131231215;
+			
+			// aapt resource value: 0x7f0801f0
+			public const int feature_charts_userl = 2131231216;
+			
+			// aapt resource value: 0x7f0801f1
+			public const int feature_charts_usheli = 2131231217;
+			
+			// aapt resource value: 0x7f0801f2
+			public const int feature_charts_ussec = 2131231218;
+			
+			// aapt resource value: 0x7f0801f3
+			public const int feature_charts_ustac = 2131231219;
+			
+			// aapt resource value: 0x7f0801f4
+			public const int feature_charts_uswac = 2131231220;
+			
+			// aapt resource value: 0x7f0801f5
+			public const int feature_navaids = 2131231221;
+			
+			// aapt resource value: 0x7f0801f6
+			public const int filecontents_restpost = 2131231222;
+			
+			// aapt resource value: 0x7f0801f7
+			public const int flightplan_cachefile = 2131231223;
 			
 			// aapt resource value: 0x7f08006d
 			public const int flightplan_callback_disabledeletebutton = 2131230829;
@@ -898,17 +1768,38 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f080042
 			public const int flightplans_folder_created = 2131230786;
 			
+			// aapt resource value: 0x7f0801f8
+			public const int flightplanserverdbfetchurlkey = 2131231224;
+			
+			// aapt resource value: 0x7f0801f9
+			public const int flightplantypes_file = 2131231225;
+			
 			// aapt resource value: 0x7f080013
 			public const int get_mapstate_data = 2131230739;
 			
 			// aapt resource value: 0x7f080012
 			public const int get_waypoint_data = 2131230738;
 			
+			// aapt resource value: 0x7f0801fa
+			public const int html_main = 2131231226;
+			
+			// aapt resource value: 0x7f0801fb
+			public const int html_profile_graph_url = 2131231227;
+			
+			// aapt resource value: 0x7f0801fc
+			public const int html_simbrief_compose = 2131231228;
+			
 			// aapt resource value: 0x7f080037
 			public const int http_content_texthtml = 2131230775;
 			
 			// aapt resource value: 0x7f080036
 			public const int http_content_urlencoded = 2131230774;
+			
+			// aapt resource value: 0x7f0801fd
+			public const int http_contenttype = 2131231229;
+			
+			// aapt resource value: 0x7f0801fe
+			public const int http_flightplampost = 2131231230;
 			
 			// aapt resource value: 0x7f080035
 			public const int http_get = 2131230773;
@@ -918,6 +1809,39 @@ namespace QuickPlan {
 			
 			// aapt resource value: 0x7f08003e
 			public const int icaonotfound = 2131230782;
+			
+			// aapt resource value: 0x7f0801ff
+			public const int javascripturl_getwaypoints = 2131231231;
+			
+			// aapt resource value: 0x7f080200
+			public const int javascripturl_initializegmapandnavaids = 2131231232;
+			
+			// aapt resource value: 0x7f080201
+			public const int javascripturl_initializethemapandshowroute = 2131231233;
+			
+			// aapt resource value: 0x7f080202
+			public const int js_call_display_waypoints = 2131231234;
+			
+			// aapt resource value: 0x7f080203
+			public const int js_javascript_call_to_get_state = 2131231235;
+			
+			// aapt resource value: 0x7f080204
+			public const int js_javascript_delete_waypoints = 2131231236;
+			
+			// aapt resource value: 0x7f080205
+			public const int js_javascript_goto_waypoint = 2131231237;
+			
+			// aapt resource value: 0x7f080206
+			public const int js_javascript_open_radar_layer = 2131231238;
+			
+			// aapt resource value: 0x7f080207
+			public const int js_javascript_routectrl_removeall = 2131231239;
+			
+			// aapt resource value: 0x7f080208
+			public const int js_javascript_search_airport = 2131231240;
+			
+			// aapt resource value: 0x7f080209
+			public const int js_javascript_toggle_heatmap_layer = 2131231241;
 			
 			// aapt resource value: 0x7f080006
 			public const int json_cloudUrl = 2131230726;
@@ -981,6 +1905,51 @@ namespace QuickPlan {
 			
 			// aapt resource value: 0x7f080008
 			public const int json_webHelpUrl = 2131230728;
+			
+			// aapt resource value: 0x7f08020a
+			public const int label_EGLL = 2131231242;
+			
+			// aapt resource value: 0x7f08020b
+			public const int label_Profile_section_is_hidden = 2131231243;
+			
+			// aapt resource value: 0x7f08020c
+			public const int label_deleteflightplan_prompt_title = 2131231244;
+			
+			// aapt resource value: 0x7f08020d
+			public const int label_dialog_airport_icao_save = 2131231245;
+			
+			// aapt resource value: 0x7f08020e
+			public const int label_dialog_airport_search_instruction = 2131231246;
+			
+			// aapt resource value: 0x7f08020f
+			public const int label_exit_prompt_message = 2131231247;
+			
+			// aapt resource value: 0x7f080210
+			public const int label_exit_prompt_negative = 2131231248;
+			
+			// aapt resource value: 0x7f080211
+			public const int label_exit_prompt_positive = 2131231249;
+			
+			// aapt resource value: 0x7f080212
+			public const int label_exit_prompt_title = 2131231250;
+			
+			// aapt resource value: 0x7f080213
+			public const int label_loading = 2131231251;
+			
+			// aapt resource value: 0x7f080214
+			public const int label_ok = 2131231252;
+			
+			// aapt resource value: 0x7f080215
+			public const int label_okcancel_prompt_negative = 2131231253;
+			
+			// aapt resource value: 0x7f080216
+			public const int label_proceed = 2131231254;
+			
+			// aapt resource value: 0x7f080217
+			public const int label_reload_prompt_title = 2131231255;
+			
+			// aapt resource value: 0x7f080218
+			public const int label_search = 2131231256;
 			
 			// aapt resource value: 0x7f08000e
 			public const int map_zoomin = 2131230734;
@@ -1122,6 +2091,12 @@ namespace QuickPlan {
 			
 			// aapt resource value: 0x7f080101
 			public const int maptype_worldhybrid_js = 2131230977;
+			
+			// aapt resource value: 0x7f080219
+			public const int message_please_wait = 2131231257;
+			
+			// aapt resource value: 0x7f08021a
+			public const int msg_LoadingFlightPlans = 2131231258;
 			
 			// aapt resource value: 0x7f080016
 			public const int navaid_airportland = 2131230742;
@@ -1387,6 +2362,24 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f08009b
 			public const int pref_help_title = 2131230875;
 			
+			// aapt resource value: 0x7f08021b
+			public const int pref_key_latitude = 2131231259;
+			
+			// aapt resource value: 0x7f08021c
+			public const int pref_key_longitude = 2131231260;
+			
+			// aapt resource value: 0x7f08021d
+			public const int pref_key_rew_profile_height_in_pixels_new = 2131231261;
+			
+			// aapt resource value: 0x7f08021e
+			public const int pref_key_runcount = 2131231262;
+			
+			// aapt resource value: 0x7f08021f
+			public const int pref_key_save_map_state = 2131231263;
+			
+			// aapt resource value: 0x7f080220
+			public const int pref_key_show_simbrief_plan = 2131231264;
+			
 			// aapt resource value: 0x7f080085
 			public const int pref_mapstate_default = 2131230853;
 			
@@ -1435,6 +2428,21 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f0800a3
 			public const int pref_regokey_title = 2131230883;
 			
+			// aapt resource value: 0x7f080221
+			public const int prefcustomer_email = 2131231265;
+			
+			// aapt resource value: 0x7f080222
+			public const int prefcustomer_firstname = 2131231266;
+			
+			// aapt resource value: 0x7f080223
+			public const int prefcustomer_virtualairline = 2131231267;
+			
+			// aapt resource value: 0x7f080224
+			public const int progressloadingflightplan = 2131231268;
+			
+			// aapt resource value: 0x7f080225
+			public const int progresspleasewait = 2131231269;
+			
 			// aapt resource value: 0x7f080033
 			public const int reload = 2131230771;
 			
@@ -1449,6 +2457,24 @@ namespace QuickPlan {
 			
 			// aapt resource value: 0x7f080010
 			public const int set_map_type = 2131230736;
+			
+			// aapt resource value: 0x7f080226
+			public const int title_saveflightplan = 2131231270;
+			
+			// aapt resource value: 0x7f080227
+			public const int title_savingflightplan = 2131231271;
+			
+			// aapt resource value: 0x7f080228
+			public const int title_searchairport = 2131231272;
+			
+			// aapt resource value: 0x7f080229
+			public const int toast_no_waypoints_available = 2131231273;
+			
+			// aapt resource value: 0x7f08022a
+			public const int unknown = 2131231274;
+			
+			// aapt resource value: 0x7f08022b
+			public const int urlkeydbyrl = 2131231275;
 			
 			// aapt resource value: 0x7f08002b
 			public const int waypoint_delete = 2131230763;
@@ -1600,6 +2626,9 @@ namespace QuickPlan {
 			// aapt resource value: 0x7f08002c
 			public const int working = 2131230764;
 			
+			// aapt resource value: 0x7f08022c
+			public const int yes = 2131231276;
+			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1666,6 +2695,22 @@ namespace QuickPlan {
 			}
 			
 			private Style() {
+			}
+		}
+		
+		public partial class Xml {
+			
+			// aapt resource value: 0x7f0b0000
+			public const int navaidspreferences = 2131427328;
+			
+			// aapt resource value: 0x7f0b0001
+			public const int prefs = 2131427329;
+			
+			static Xml() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Xml() {
 			}
 		}
 	}
