@@ -47,7 +47,7 @@ namespace QuickPlan.Services
                     return Text("text/plain", Detect(plan).ToString(Inv));
                 case "iconforplan":
                     PlanKey(form);
-                    return ("image/png", Png.Encode(32, 32, 4, new byte[32 * 32 * 4]));
+                    return ("image/png", Terrain.BlankPng(32, 32));
                 case "converttoraw":
                     return Text("text/plain", WriteRaw(Read(PlanKey(form), plan)));
                 case "convertfromraw":

@@ -135,8 +135,7 @@ namespace QuickPlan.Services
                     break;
                 case "profilegraph":
                     var query = request.QueryString;
-                    Reply(context, 200, "image/png", Terrain.ProfileGraph(
-                        int.Parse(query["width"]), int.Parse(query["height"]), int.Parse(query["altitude"] ?? "0"), body));
+                    Reply(context, 200, "image/png", Terrain.BlankPng(int.Parse(query["width"]), int.Parse(query["height"])));
                     break;
                 case "waypointheights":
                     Reply(context, 200, "application/json", Terrain.WaypointHeights(body));
