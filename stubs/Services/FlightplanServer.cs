@@ -12,10 +12,11 @@ namespace QuickPlan.Services
 
     internal static class FlightplanServer
     {
-        // PlanKey, ShortDesc, FileExt, DuplicateExt. Key 1 is the route type (never offered for saving).
+        // PlanKey, ShortDesc, FileExt, DuplicateExt. Key 0 is the null plan key (no type, not enabled), key 1
+        // the route type (never offered for saving).
         private static readonly (int Key, string Desc, string Ext, int Dup)[] Types =
         {
-            (1, "QuickPlan Route", "qpr", 0), (2, "X-Plane FMS", "fms", 0), (3, "QuickPlan Raw", "txt", 1), (4, "Waypoint List", "txt", 1),
+            (0, "None", "", 0), (1, "QuickPlan Route", "qpr", 0), (2, "X-Plane FMS", "fms", 0), (3, "QuickPlan Raw", "txt", 1), (4, "Waypoint List", "txt", 1),
         };
 
         private const string AirportKind = "400";   // what the plain formats give departure and arrival (the app's FileTypeAirport)
@@ -42,7 +43,7 @@ namespace QuickPlan.Services
             {
                 case "plantypes":
                     return Text("application/json", "[" + string.Join(",", Types.Select(t =>
-                        $"{{\"PlanKey\":{t.Key},\"ShortDesc\":\"{t.Desc}\",\"FileExt\":\"{t.Ext}\",\"DuplicateExt\":{t.Dup},\"Enabled\":1}}")) + "]");
+                        $"{{\"PlanKey\":{t.Key},\"ShortDesc\":\"{t.Desc}\",\"FileExt\":\"{t.Ext}\",\"DuplicateExt\":{t.Dup},\"Enabled\":{(t.Key == 0 ? 0 : 1)}}}")) + "]");
                 case "plantypefromplan":
                     return Text("text/plain", Detect(plan).ToString(Inv));
                 case "iconforplan":
@@ -84,9 +85,9 @@ namespace QuickPlan.Services
             return Types.Any(t => t.Key == key) ? key : throw new ArgumentException("unknown plan key: " + key);
         }
 
-        private static Plan Read(int key, string text) => key == 2 ? ReadFms(text) : key == 4 ? ReadList(text) : ReadRaw(text, true);
+        private static Plan Read(int key, string text) => key == 0 ? throw new ArgumentException("no plan type") : key == 2 ? ReadFms(text) : key == 4 ? ReadList(text) : ReadRaw(text, true);
 
-        private static string Write(int key, Plan plan) => key == 2 ? WriteFms(plan) : key == 4 ? WriteList(plan) : WriteRaw(plan);
+        private static string Write(int key, Plan plan) => key == 0 ? throw new ArgumentException("no plan type") : key == 2 ? WriteFms(plan) : key == 4 ? WriteList(plan) : WriteRaw(plan);
 
         private static (string, byte[]) Text(string contentType, string text) => (contentType + "; charset=utf-8", Encoding.UTF8.GetBytes(text));
 

@@ -61,7 +61,7 @@ namespace QuickPlan.Tests
             Assert.Equal("X-Plane FMS|a|1", rows[fms].Single());
             Assert.Equal("Waypoint List|b|32", rows[listed].Single());
             Assert.Equal("QuickPlan Raw|c|32", rows[cached].Single());
-            Assert.EndsWith("|d|0", rows[junk].Single());
+            Assert.Equal("None|d|32", rows[junk].Single());
             Assert.Equal(new[] { cached + "\t3", listed + "\t4" }, File.ReadAllLines(Private(Resource.String.flightplan_cachefile)));
             Assert.True(File.Exists(Private(Resource.String.PlanIconPngFilenameSuffix) + 1));
             Assert.Empty(Device.Dialogs);
@@ -82,7 +82,7 @@ namespace QuickPlan.Tests
             Assert.True(Directory.Exists(Path.Combine(Device.ExternalStorageFolder, S(Resource.String.defaultflightplanfoldername))));
             Assert.False(File.Exists(Private(Resource.String.entitlement_cachefile)));
             Assert.False(File.Exists(Private(Resource.String.flightplan_cachefile)));
-            Assert.StartsWith("[{\"PlanKey\":1,", File.ReadAllText(Private(Resource.String.flightplantypes_file)));
+            Assert.StartsWith("[{\"PlanKey\":0,", File.ReadAllText(Private(Resource.String.flightplantypes_file)));
             Assert.False(Preferences.GetBoolean(S(Resource.String.clearcache), true));
 
             Device.PressBack();
