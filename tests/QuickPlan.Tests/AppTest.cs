@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
+using System.Text;
+using System.Threading;
 using System.Xml.Linq;
 using Android.App;
 using Android.Content;
@@ -90,6 +93,40 @@ namespace QuickPlan.Tests
         {
             Map.CallJavascriptInterface("Android", "setText", text);
             Assert.True(Device.RunUntilIdle());
+        }
+
+        /// <summary>
+        /// Stops the services stand-in and answers on its address instead: the key document points each named
+        /// service here (e.g. "profilegraph?{0}x{1}a{2}"), and every other request gets reply(path and query,
+        /// body), a null reply failing with HTTP 500.
+        /// </summary>
+        protected IDisposable ServeInstead(Func<string, string, string> reply, params string[] services)
+        {
+            Services.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(Services.Prefix);
+            listener.Start();
+            var keys = "{\"urls\":{" + string.Join(",", services.Select(u => $"\"{u.Split('?')[0]}\":\"{Services.Prefix}{u}\"")) + "}}";
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var c = listener.GetContext();
+                        var text = c.Request.RawUrl == "/keys" ? keys : reply(c.Request.RawUrl, new StreamReader(c.Request.InputStream).ReadToEnd());
+                        c.Response.StatusCode = text == null ? 500 : 200;
+                        var bytes = Encoding.UTF8.GetBytes(text ?? "");
+                        c.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        c.Response.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                    // closed
+                }
+            }) { IsBackground = true }.Start();
+            return listener;
         }
 
         protected AlertDialog TopDialog => Assert.IsAssignableFrom<AlertDialog>(Device.Dialogs.Last());

@@ -1,8 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Text;
-using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Preferences;
@@ -234,33 +231,17 @@ namespace QuickPlan.Tests
             Assert.Equal((800, 160, 0), (Graph.ImageBitmap.Width, Graph.ImageBitmap.Height, Graph.ImageBitmap.DrawnTexts.Count));
 
             // The key document still answers; the profile graph replies too short (200), then fails (500).
-            Services.Stop();
-            using (var listener = new HttpListener())
+            var status = 200;
+            string posted = null;
+            using (ServeInstead((url, body) => { posted = url + body; return status == 200 ? "short" : null; }, "profilegraph?{0}x{1}a{2}"))
             {
-                listener.Prefixes.Add(Services.Prefix);
-                listener.Start();
-                var status = 200;
-                string posted = null;
-                Task.Run(() =>
-                {
-                    while (true)
-                    {
-                        var c = listener.GetContext();
-                        var keys = c.Request.RawUrl == "/keys";
-                        posted = keys ? posted : c.Request.RawUrl + new StreamReader(c.Request.InputStream).ReadToEnd();
-                        c.Response.StatusCode = keys ? 200 : status;
-                        var body = Encoding.UTF8.GetBytes(keys ? "{\"urls\":{\"profilegraph\":\"" + Services.Prefix + "p{0}x{1}a{2}\"}}" : "short");
-                        c.Response.OutputStream.Write(body, 0, body.Length);
-                        c.Response.Close();
-                    }
-                });
                 foreach (var code in new[] { 200, 500 })
                 {
                     status = code;
                     var graph = Graph.ImageBitmap;
                     Map.RequestResource(update);
                     Assert.True(Device.RunUntilIdle());
-                    Assert.Equal("/p800x160a5500" + Route, posted);
+                    Assert.Equal("/profilegraph?800x160a5500" + Route, posted);
                     AssertBlank(graph);
                 }
             }

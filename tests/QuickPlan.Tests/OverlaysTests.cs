@@ -87,6 +87,15 @@ namespace QuickPlan.Tests
             Assert.Equal(new[] { S(R.chart_name_SkyVector), S(R.chart_name_CUWAC) }, Names(charts));
             Assert.DoesNotContain(S(R.javascripturl_initializegmapandnavaids), Map.LoadedUrls);
             Assert.DoesNotContain(S(R.navaid_registered_mode), Map.LoadedUrls);
+            Device.PressBack();
+
+            // No answer from the entitlement server: the flags stay as they were, so a new start lists SkyVector alone.
+            Device.StopApp();
+            Globals.Charts_showcuwac = false;
+            using (ServeInstead((url, body) => null, "main", "entitlement"))
+            {
+                Assert.Equal(new[] { S(R.chart_name_SkyVector) }, Names(Open<ChartTypes>(Resource.Id.chart_types)));
+            }
         }
 
         [Fact]

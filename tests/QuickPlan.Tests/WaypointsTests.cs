@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Json;
 using System.Linq;
 using System.Net;
-using System.Text;
 using System.Threading;
 using Android.App;
 using Android.Content;
@@ -40,50 +39,6 @@ namespace QuickPlan.Tests
 
         string[] Heights() => Enumerable.Range(1, 3).Select(p => Text(p, Resource.Id.textview_alt)).ToArray();
 
-        /// <summary>Answers for the services after Main is up: the key document points the heights and the profile graph here.</summary>
-        sealed class Server : IDisposable
-        {
-            readonly HttpListener listener = new HttpListener();
-            public readonly List<string> Requests = new List<string>();
-            public string HeightsReply;     // null: the request fails
-
-            public Server(string prefix)
-            {
-                listener.Prefixes.Add(prefix);
-                listener.Start();
-                var keys = "{\"urls\":{\"waypointheights\":\"" + prefix + "h\",\"profilegraph\":\"" + prefix + "p?altitude={2}\"}}";
-                new Thread(() =>
-                {
-                    for (HttpListenerContext c; (c = Next()) != null; c.Response.Close())
-                    {
-                        var path = c.Request.Url.PathAndQuery;
-                        lock (Requests)
-                        {
-                            Requests.Add(path);
-                        }
-                        var text = path == "/keys" ? keys : path == "/h" ? HeightsReply : "";
-                        c.Response.StatusCode = text == null ? 500 : 200;
-                        var bytes = Encoding.UTF8.GetBytes(text ?? "");
-                        c.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                    }
-                }) { IsBackground = true }.Start();
-            }
-
-            HttpListenerContext Next()
-            {
-                try
-                {
-                    return listener.GetContext();
-                }
-                catch (Exception)
-                {
-                    return null;
-                }
-            }
-
-            public void Dispose() => listener.Close();
-        }
-
         [Fact]
         public void AShortRouteToastsElseRowsListFromTheDepartureWithLegs()
         {
@@ -117,14 +72,14 @@ namespace QuickPlan.Tests
             var feet = JsonValue.Parse(new WebClient().UploadString(Services.Prefix + "waypointheights", Route))["waypointsHeightFeet"];
             Assert.Equal(new[] { "0 FT", $"{(int)feet[0][3]} FT", $"{(int)feet[1][3]} FT" }, Heights());
 
-            Services.Stop();
-            using (var server = new Server(Services.Prefix))
+            string heights = null;
+            using (ServeInstead((url, body) => heights, "waypointheights"))
             {
                 foreach (var (reply, second) in new[] { ("{\"waypointsHeightFeet\":[[0,0,\"A\",1],[0,0,\"B\",2]]}", "?"), (null, "?"),
                     ("{\"waypointsHeightFeet\":[[0,0,\"A\",\"x\"],[0,0,\"B\",7],[0,0,\"C\",9]]}", "7") })
                 {
                     Device.PressBack();
-                    server.HeightsReply = reply;
+                    heights = reply;
                     Open();
                     Assert.Equal(new[] { "0 FT", "? FT", second + " FT" }, Heights());
                 }
@@ -137,8 +92,8 @@ namespace QuickPlan.Tests
             var key = S(Resource.String.PrefKeyWaypointAltitude);
             SetPreferences(e => e.PutInt(key, 1400));
             LaunchMain();
-            Services.Stop();
-            using (var server = new Server(Services.Prefix))
+            var requests = new List<string>();
+            using (ServeInstead((url, body) => { requests.Add(url); return null; }, "waypointheights", "profilegraph?altitude={2}"))
             {
                 Open();
                 Assert.Equal("1,400", Altitude);
@@ -153,14 +108,14 @@ namespace QuickPlan.Tests
                 Assert.True(Device.RunUntilIdle());
                 Assert.IsType<Main>(Device.CurrentActivity);
                 Assert.Equal(1600, Preferences.GetInt(key, 0));
-                Assert.Equal(new[] { "/p?altitude=1600" }, server.Requests.Where(r => r.StartsWith("/p")));
+                Assert.Equal(new[] { "/profilegraph?altitude=1600" }, requests.Where(r => r.StartsWith("/p")));
 
                 Open();
                 Click(Resource.Id.button_increment100);
                 Click(Resource.Id.button_decrement100);
                 Device.PressBack();
                 Assert.True(Device.RunUntilIdle());
-                Assert.Single(server.Requests, r => r.StartsWith("/p"));
+                Assert.Single(requests, r => r.StartsWith("/p"));
             }
         }
 
