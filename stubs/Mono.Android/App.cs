@@ -84,14 +84,7 @@ namespace Android.App
         }
 
         /// <summary>There is no other app here: a view intent is recorded by the device.</summary>
-        public void StartActivity(Intent intent)
-        {
-            if (intent.Action != Intent.ActionView)
-            {
-                throw new InvalidOperationException("android.content.ActivityNotFoundException: " + intent.Action);
-            }
-            Device.Current.Record(intent);
-        }
+        public void StartActivity(Intent intent) => Device.Current.Record(intent);
 
         public void SetResult(Result resultCode) => SetResult(resultCode, null);
 
@@ -202,7 +195,6 @@ namespace Android.App
     public partial class AlertDialog : Dialog
     {
         readonly Dictionary<int, Button> buttons = new Dictionary<int, Button>();
-        internal int icon;
 
         protected internal AlertDialog(Context context) : base(context) { }
 
@@ -215,7 +207,7 @@ namespace Android.App
             var button = new Button(Context) { Text = text };
             button.Click += (sender, e) =>
             {
-                handler?.Invoke(this, new DialogClickEventArgs((int)which));
+                handler?.Invoke(this, new DialogClickEventArgs());
                 Dismiss();
             };
             buttons[(int)which] = button;
@@ -242,11 +234,7 @@ namespace Android.App
                 return this;
             }
 
-            public Builder SetIcon(int iconId)
-            {
-                dialog.icon = iconId;
-                return this;
-            }
+            public Builder SetIcon(int iconId) => this;
 
             public Builder SetView(View view)
             {

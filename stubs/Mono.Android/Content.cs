@@ -9,7 +9,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Android.App;
@@ -28,7 +27,7 @@ namespace Android.Content
 
         public string GetString(int resId) => Resources.GetString(resId);
 
-        public string GetText(int resId) => Resources.GetText(resId);
+        public string GetText(int resId) => Resources.GetString(resId);
     }
 
     public class Intent : Java.Lang.Object
@@ -91,12 +90,6 @@ namespace Android.Content
 
     public class DialogClickEventArgs : EventArgs
     {
-        public DialogClickEventArgs(int which)
-        {
-            Which = which;
-        }
-
-        public int Which { get; }
     }
 }
 
@@ -123,29 +116,14 @@ namespace Android.Content.PM
     {
         internal PackageManager() { }
 
-        public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
-        {
-            var resources = Device.Current.Resources;
-            if (packageName != resources.PackageName)
-            {
-                throw new InvalidOperationException("android.content.pm.PackageManager$NameNotFoundException: " + packageName);
-            }
-            return new PackageInfo { VersionName = resources.VersionName };
-        }
+        public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags) => new PackageInfo { VersionName = Device.Current.Resources.VersionName };
     }
 }
 
 namespace Android.Content.Res
 {
-    public enum Orientation
-    {
-        Portrait = 1,
-        Landscape = 2,
-    }
-
     public class Configuration : Java.Lang.Object
     {
-        public Orientation Orientation { get; set; }
     }
 
     public class Resources : Java.Lang.Object
@@ -170,7 +148,7 @@ namespace Android.Content.Res
                 ?? throw new NotFoundException("No Resource designer class in " + app.GetName().Name);
             foreach (var nested in designer.GetNestedTypes())
             {
-                var type = nested.Name == "Dimension" ? "dimen" : nested.Name == "Boolean" ? "bool" : nested.Name == "Attribute" ? "attr" : nested.Name.ToLowerInvariant();
+                var type = nested.Name == "Dimension" ? "dimen" : nested.Name.ToLowerInvariant();
                 foreach (var field in nested.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.IsLiteral && f.FieldType == typeof(int)))
                 {
                     var id = (int)field.GetRawConstantValue();
@@ -183,8 +161,7 @@ namespace Android.Content.Res
             {
                 foreach (var e in XDocument.Load(file).Root.Elements())
                 {
-                    var type = e.Name.LocalName == "item" ? (string)e.Attribute("type") : e.Name.LocalName;
-                    values[type + "/" + (string)e.Attribute("name")] = e.Value;
+                    values[e.Name.LocalName + "/" + (string)e.Attribute("name")] = e.Value;
                 }
             }
         }
@@ -195,24 +172,19 @@ namespace Android.Content.Res
 
         XElement Manifest => manifest ?? (manifest = XDocument.Load(Path.Combine(folder, "Properties", "AndroidManifest.xml")).Root);
 
-        public string GetString(int id) => Unescape(Value(Name(id, "string")));
-
-        public string GetText(int id) => GetString(id);
+        public string GetString(int id) => Value(Name(id, "string"));
 
         public int GetInteger(int id) => int.Parse(Value(Name(id, "integer")).Trim(), CultureInfo.InvariantCulture);
 
         /// <summary>Density 1 (160 dpi): dp and sp count as pixels.</summary>
         public int GetDimensionPixelSize(int id)
         {
-            var match = Regex.Match(Value(Name(id, "dimen")).Trim(), @"^(-?[\d.]+)\s*(px|dp|dip|sp|pt|in|mm)$");
+            var match = Regex.Match(Value(Name(id, "dimen")).Trim(), @"^([\d.]+)(px|dp|dip|sp)$");
             if (!match.Success)
             {
                 throw new NotFoundException("Resource ID #0x" + id.ToString("x") + " is not a dimension");
             }
-            var size = double.Parse(match.Groups[1].Value, CultureInfo.InvariantCulture);
-            var scale = match.Groups[2].Value == "pt" ? 160 / 72.0 : match.Groups[2].Value == "in" ? 160 : match.Groups[2].Value == "mm" ? 160 / 25.4 : 1;
-            var pixels = (int)(size * scale + 0.5);
-            return pixels == 0 && size != 0 ? 1 : pixels;
+            return (int)(double.Parse(match.Groups[1].Value, CultureInfo.InvariantCulture) + 0.5);
         }
 
         /// <summary>"type/name" of an id, looked up in the given resource types in turn.</summary>
@@ -236,16 +208,9 @@ namespace Android.Content.Res
         }
 
         /// <summary>An attribute value: a "@type/name" reference is resolved, other text is taken as written.</summary>
-        internal string Text(string value) => value != null && value.StartsWith("@") ? Unescape(Value(value.Substring(1))) : value;
+        internal string Text(string value) => value != null && value.StartsWith("@") ? Value(value.Substring(1)) : value;
 
-        string Value(string key)
-        {
-            if (!values.TryGetValue(key, out var value))
-            {
-                throw new NotFoundException("Resource not found: " + key);
-            }
-            return value.StartsWith("@") && value.Contains("/") ? Value(value.Substring(1)) : value;
-        }
+        string Value(string key) => values.TryGetValue(key, out var value) ? value : throw new NotFoundException("Resource not found: " + key);
 
         /// <summary>The XML file of a layout or xml resource (file name as in the designer, any case, any extension).</summary>
         internal XElement Xml(int id, params string[] types)
@@ -254,50 +219,6 @@ namespace Android.Content.Res
             var dir = Path.Combine(folder, "Resources", parts[0]);
             var file = Directory.Exists(dir) ? Directory.GetFiles(dir).FirstOrDefault(f => string.Equals(Path.GetFileNameWithoutExtension(f), parts[1], StringComparison.OrdinalIgnoreCase)) : null;
             return file != null ? XDocument.Load(file).Root : throw new NotFoundException("Resource file not found: " + parts[0] + "/" + parts[1]);
-        }
-
-        /// <summary>As aapt reads a string: unquoted white space collapses, quotes are dropped, backslash escapes apply.</summary>
-        static string Unescape(string value)
-        {
-            var text = new StringBuilder();
-            bool quoted = false, collapsed = false;
-            for (var i = 0; i < value.Length; i++)
-            {
-                var c = value[i];
-                if (c == '\\' && i + 1 < value.Length)
-                {
-                    c = value[++i];
-                    if (c == 'u' && i + 4 < value.Length)
-                    {
-                        text.Append((char)Convert.ToInt32(value.Substring(i + 1, 4), 16));
-                        i += 4;
-                    }
-                    else
-                    {
-                        text.Append(c == 'n' ? '\n' : c == 't' ? '\t' : c);
-                    }
-                }
-                else if (c == '"')
-                {
-                    quoted = !quoted;
-                    continue;
-                }
-                else if (char.IsWhiteSpace(c) && !quoted)
-                {
-                    if (text.Length > 0 && !collapsed)
-                    {
-                        text.Append(' ');
-                        collapsed = true;
-                    }
-                    continue;
-                }
-                else
-                {
-                    text.Append(c);
-                }
-                collapsed = false;
-            }
-            return collapsed ? text.ToString(0, text.Length - 1) : text.ToString();
         }
     }
 }

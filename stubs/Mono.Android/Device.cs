@@ -17,8 +17,7 @@
 //   string DataFolder, ExternalStorageFolder, PrivateFolder
 //   Activity Launch(Type activityType); Activity CurrentActivity; IReadOnlyList<Activity> Activities
 //   void Run(Action action); T Run<T>(Func<T> func)              run on the main thread and wait
-//   bool RunUntilIdle(TimeSpan? limit = null)                     false when the limit (30 s) passes first
-//   bool RunUntil(Func<bool> condition, TimeSpan? limit = null)   condition checked on the main thread
+//   bool RunUntilIdle()                                           false when 30 s pass first
 //   void PressBack(); void Rotate(); void StopApp()
 //   IReadOnlyList<Dialog> Dialogs (visible ones); IReadOnlyList<string> Toasts; IReadOnlyList<Intent> ViewIntents;
 //   IReadOnlyList<WebView> WebViews
@@ -177,13 +176,13 @@ namespace Android.App
         }
 
         /// <summary>Waits until the main queue is empty and no background work (AsyncTask, WebClient, page load) is left.</summary>
-        public bool RunUntilIdle(TimeSpan? limit = null)
+        public bool RunUntilIdle()
         {
             if (IsMainThread)
             {
                 throw new InvalidOperationException("RunUntilIdle waits for the main thread; call it from the host.");
             }
-            var deadline = DateTime.UtcNow + (limit ?? DefaultLimit);
+            var deadline = DateTime.UtcNow + DefaultLimit;
             lock (gate)
             {
                 while (crash == null && (busy || pending > 0 || queue.Count > 0))
@@ -197,24 +196,6 @@ namespace Android.App
                 }
             }
             ThrowIfCrashed();
-            return true;
-        }
-
-        public bool RunUntil(Func<bool> condition, TimeSpan? limit = null)
-        {
-            var deadline = DateTime.UtcNow + (limit ?? DefaultLimit);
-            while (!Run(condition))
-            {
-                lock (gate)
-                {
-                    var left = deadline - DateTime.UtcNow;
-                    if (left <= TimeSpan.Zero)
-                    {
-                        return false;
-                    }
-                    Monitor.Wait(gate, left < TimeSpan.FromMilliseconds(50) ? left : TimeSpan.FromMilliseconds(50));
-                }
-            }
             return true;
         }
 
@@ -238,7 +219,7 @@ namespace Android.App
             var turned = width;
             width = height;
             height = turned;
-            var configuration = new Configuration { Orientation = width > height ? Orientation.Landscape : Orientation.Portrait };
+            var configuration = new Configuration();
             foreach (var activity in stack.ToArray())
             {
                 if (((activity.GetType().GetCustomAttribute<ActivityAttribute>()?.ConfigurationChanges ?? 0) & ConfigChanges.Orientation) != 0)
@@ -649,7 +630,7 @@ namespace Android.Graphics
 {
     public sealed partial class Bitmap
     {
-        /// <summary>Host: the texts drawn on the bitmap with Canvas.DrawText since it was last erased.</summary>
+        /// <summary>Host: the texts drawn on the bitmap with Canvas.DrawText.</summary>
         public IReadOnlyList<string> DrawnTexts => texts.ToArray();
     }
 }

@@ -1,7 +1,7 @@
-// Stand-in for Mono.Android (Xamarin.Android): the Java side and JNI. Covers Java.Lang.Object (with its
-// handle and the implicit conversion the app uses), Java.Lang.Integer, Java.IO.File, Java.Interop.Export,
-// and Android.Runtime's Register attribute, JNIEnv/JValue (Java class names resolve to the C# classes
-// registered under them, through a handle table kept by the device) and ResourceIdManager.
+// Stand-in for Mono.Android (Xamarin.Android): the Java side and JNI. Covers Java.Lang.Object (made from a
+// JNI handle, and the implicit conversion from bool the app uses), Java.Lang.Integer, Java.IO.File,
+// Java.Interop.Export, and Android.Runtime's Register attribute, JNIEnv/JValue (Java class names resolve to
+// the C# classes registered under them, through a handle table kept by the device) and ResourceIdManager.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -13,7 +13,6 @@ namespace Java.Lang
     public class Object : IJavaObject
     {
         IntPtr handle;
-        readonly object value;
 
         public Object() { }
 
@@ -22,21 +21,13 @@ namespace Java.Lang
             this.handle = handle;
         }
 
-        Object(object value)
-        {
-            this.value = value;
-        }
-
-        public IntPtr Handle => handle != IntPtr.Zero ? handle : (handle = Device.Current.NewHandle(this));
-
         internal void SetHandle(IntPtr handle) => this.handle = handle;
 
         /// <summary>The object this one stands for: a bare Java.Lang.Object made from a handle is the object behind it.</summary>
-        internal object Peer => GetType() == typeof(Object) && value == null && handle != IntPtr.Zero ? Device.Current.FromHandle(handle) : this;
+        internal object Peer => GetType() == typeof(Object) && handle != IntPtr.Zero ? Device.Current.FromHandle(handle) : this;
 
-        public static implicit operator Object(bool value) => new Object(value);
-
-        public override string ToString() => value is bool b ? (b ? "true" : "false") : base.ToString();
+        /// <summary>The app's background tasks return true; nothing reads the value back.</summary>
+        public static implicit operator Object(bool value) => new Object();
     }
 
     public sealed class Integer : Object
@@ -49,20 +40,20 @@ namespace Java.IO
 {
     public class File : Java.Lang.Object
     {
+        readonly string path;
+
         public File(string path)
         {
-            AbsolutePath = path;
+            this.path = path;
         }
 
-        public string AbsolutePath { get; }
-
-        public override string ToString() => AbsolutePath;
+        public override string ToString() => path;
     }
 }
 
 namespace Java.Interop
 {
-    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor)]
+    [AttributeUsage(AttributeTargets.Method)]
     public sealed class ExportAttribute : Attribute
     {
         public ExportAttribute(string name)
@@ -78,7 +69,6 @@ namespace Android.Runtime
 {
     public interface IJavaObject
     {
-        IntPtr Handle { get; }
     }
 
     public enum JniHandleOwnership
@@ -86,7 +76,7 @@ namespace Android.Runtime
         TransferLocalRef = 1,
     }
 
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Constructor | AttributeTargets.Property | AttributeTargets.Field)]
+    [AttributeUsage(AttributeTargets.Class)]
     public sealed class RegisterAttribute : Attribute
     {
         public RegisterAttribute(string name)

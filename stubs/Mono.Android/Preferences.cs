@@ -1,8 +1,8 @@
 // Stand-in for Mono.Android (Xamarin.Android): Android.Preferences. Covers PreferenceManager's default shared
 // preferences (typed values kept in an XML file in the device's data folder, so they survive a restart),
 // PreferenceActivity.AddPreferencesFromResource (reads a preference XML into PreferenceScreen,
-// PreferenceCategory, CheckBoxPreference, EditTextPreference; keys may be @string/ references; defaults are
-// stored when nothing is stored yet) and OnPreferenceTreeClick.
+// CheckBoxPreference, EditTextPreference; keys may be @string/ references; defaults are stored when nothing
+// is stored yet) and OnPreferenceTreeClick.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -92,14 +92,7 @@ namespace Android.Preferences
                 {
                     foreach (var change in changes)
                     {
-                        if (change.Value == null)
-                        {
-                            map.Remove(change.Key);
-                        }
-                        else
-                        {
-                            map[change.Key] = change.Value;
-                        }
+                        map[change.Key] = change.Value;
                     }
                     Directory.CreateDirectory(Path.GetDirectoryName(preferences.file));
                     new XElement("map", map.Select(p => p.Value is string s
@@ -159,11 +152,6 @@ namespace Android.Preferences
         public PreferenceScreen(Context context) : base(context) { }
     }
 
-    public class PreferenceCategory : PreferenceGroup
-    {
-        public PreferenceCategory(Context context) : base(context) { }
-    }
-
     public class CheckBoxPreference : Preference
     {
         bool isChecked;
@@ -195,27 +183,17 @@ namespace Android.Preferences
 
     public class EditTextPreference : Preference
     {
-        string text;
-
         public EditTextPreference(Context context) : base(context) { }
 
         public string Text
         {
-            get => text;
-            set
-            {
-                text = value;
-                Preferences.Edit().PutString(Key, value).Commit();
-            }
+            get => Preferences.GetString(Key, null);
+            set => Preferences.Edit().PutString(Key, value).Commit();
         }
 
         internal override void SetInitialValue()
         {
-            if (HasStoredValue)
-            {
-                text = Preferences.GetString(Key, null);
-            }
-            else if (defaultValue != null)
+            if (!HasStoredValue && defaultValue != null)
             {
                 Text = defaultValue;
             }
@@ -228,18 +206,8 @@ namespace Android.Preferences
 
         public PreferenceScreen PreferenceScreen { get; set; }
 
-        public void AddPreferencesFromResource(int preferencesResId)
-        {
-            var screen = (PreferenceScreen)Inflate(Device.Current.Resources.Xml(preferencesResId, "xml", "layout"));
-            if (PreferenceScreen == null)
-            {
-                PreferenceScreen = screen;
-            }
-            else
-            {
-                PreferenceScreen.AddPreference(screen);
-            }
-        }
+        /// <summary>Each of the app's preference screens adds one resource, which becomes its PreferenceScreen.</summary>
+        public void AddPreferencesFromResource(int preferencesResId) => PreferenceScreen = (PreferenceScreen)Inflate(Device.Current.Resources.Xml(preferencesResId, "xml", "layout"));
 
         Preference Inflate(XElement element)
         {

@@ -98,7 +98,7 @@ namespace Android.Views
             return true;
         }
 
-        public View FindViewById(int id) => id == -1 ? null : FindViewTraversal(id);
+        public View FindViewById(int id) => FindViewTraversal(id);
 
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
 
@@ -134,7 +134,6 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int WrapContent = -2;
 
             public LayoutParams(int width, int height) { }
         }
@@ -268,9 +267,7 @@ namespace Android.Widget
             bitmap = null;
         }
 
-        public void SetAlpha(int alpha) => ImageAlpha = alpha;
-
-        public int ImageAlpha { get; private set; } = 255;
+        public void SetAlpha(int alpha) { }
     }
 
     public class ImageButton : ImageView
@@ -341,11 +338,8 @@ namespace Android.Widget
         {
             public ItemLongClickEventArgs(bool handled, AdapterView parent, View view, int position, long id)
             {
-                View = view;
                 Position = position;
             }
-
-            public View View { get; }
 
             public int Position { get; }
         }

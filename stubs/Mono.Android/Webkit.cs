@@ -1,9 +1,9 @@
 // Stand-in for Mono.Android (Xamarin.Android): Android.Webkit. Covers WebView (LoadUrl keeps the list of
 // loaded URLs; http(s) pages are fetched for real on a worker and the client's OnPageFinished or
-// OnReceivedError runs back on the main thread; javascript: URLs are only recorded, there is no JavaScript
-// engine; other URLs finish at once), WebSettings, WebViewClient, ClientError and [JavascriptInterface].
-// The page's own part (calls into a JavaScript interface, resource loads, navigation) is played through the
-// host-facing helpers in Device.cs.
+// OnReceivedError (always ClientError.Unknown) runs back on the main thread; javascript: URLs are only
+// recorded, there is no JavaScript engine; other URLs finish at once), WebSettings, WebViewClient, ClientError
+// and [JavascriptInterface]. The page's own part (calls into a JavaScript interface, resource loads,
+// navigation) is played through the host-facing helpers in Device.cs.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -21,9 +21,6 @@ namespace Android.Webkit
 
     public enum ClientError
     {
-        Timeout = -8,
-        Connect = -6,
-        HostLookup = -2,
         Unknown = -1,
     }
 
@@ -56,7 +53,7 @@ namespace Android.Webkit
 
         public WebSettings Settings { get; } = new WebSettings();
 
-        public void SetWebViewClient(WebViewClient client) => this.client = client ?? new WebViewClient();
+        public void SetWebViewClient(WebViewClient client) => this.client = client;
 
         public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName) => interfaces[interfaceName] = obj;
 
@@ -91,10 +88,7 @@ namespace Android.Webkit
                 }
                 catch (WebException e)
                 {
-                    var error = e.Status == WebExceptionStatus.NameResolutionFailure ? ClientError.HostLookup
-                        : e.Status == WebExceptionStatus.ConnectFailure ? ClientError.Connect
-                        : e.Status == WebExceptionStatus.Timeout ? ClientError.Timeout : ClientError.Unknown;
-                    device.Post(() => client.OnReceivedError(this, error, e.Message, url));
+                    device.Post(() => client.OnReceivedError(this, ClientError.Unknown, e.Message, url));
                 }
                 finally
                 {
