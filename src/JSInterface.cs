@@ -21,13 +21,14 @@ namespace QuickPlan.Source
 		}
 
 		/// <summary>
-		/// The page calls this on a background thread, so the text is set on the UI thread.
+		/// The page calls this on its own thread while Main sleeps before reading the hidden TextView,
+		/// so the text is set at once, on the calling thread.
 		/// </summary>
 		[JavascriptInterface]
 		[Export("setText")]
 		public void SetText(string text)
 		{
-			textView.Post(() => textView.Text = text);
+			textView.Text = text;
 		}
 	}
 }

@@ -31,10 +31,10 @@
 //
 // Playing the map page: there is no JavaScript engine, so a test answers for the page. What the page sends
 // back goes through the object Main adds as "Android" (JSInterface.setText puts the text into the hidden
-// TextView): webView.CallJavascriptInterface("Android", "setText", text), then RunUntilIdle. The app loads a
-// javascript: URL and reads that TextView 500 ms later on the main thread, so play the reply before the action
-// that reads it (e.g. the waypoints JSON before pressing the waypoints button, "runcount,lat,lon" before
-// StopApp). The page's resource loads and navigations: webView.RequestResource(url), webView.Navigate(url).
+// TextView): webView.CallJavascriptInterface("Android", "setText", text), on a JavaBridge thread, without the
+// main thread. The app loads a javascript: URL and reads that TextView 500 ms later on the main thread, so the
+// reply may be played before the action that reads it, or from a host thread once the URL is in LoadedUrls.
+// The page's resource loads and navigations: webView.RequestResource(url), webView.Navigate(url).
 //
 // Threading: app objects belong to the main thread. From a test, touch them inside device.Run(...); the
 // helpers above marshal themselves. An exception on the main thread outside Run crashes the app, as on
@@ -658,7 +658,7 @@ namespace Android.Webkit
         /// </summary>
         public object CallJavascriptInterface(string interfaceName, string method, params object[] args)
         {
-            var target = Device.Current.Run(() => Settings.JavaScriptEnabled && interfaces.TryGetValue(interfaceName, out var o) ? o.Peer : null)
+            var target = (Settings.JavaScriptEnabled && interfaces.TryGetValue(interfaceName, out var o) ? o.Peer : null)
                 ?? throw new ArgumentException("The page has no JavaScript interface named " + interfaceName);
             var call = target.GetType().GetMethods().FirstOrDefault(m => m.IsDefined(typeof(JavascriptInterfaceAttribute), true) && (m.GetCustomAttribute<Java.Interop.ExportAttribute>()?.Name ?? m.Name) == method)
                 ?? throw new MissingMethodException(interfaceName + "." + method + " is not a JavaScript interface method");

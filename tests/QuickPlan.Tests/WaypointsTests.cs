@@ -66,6 +66,23 @@ namespace QuickPlan.Tests
         }
 
         [Fact]
+        public void ThePageAnswersFromItsOwnThreadWhileMainWaitsAndTheListShowsThatRoute()
+        {
+            LaunchMain();
+            var loaded = Map.LoadedUrls.Count;
+            var page = new Thread(() =>
+            {
+                SpinWait.SpinUntil(() => Map.LoadedUrls.Skip(loaded).Contains(S(Resource.String.javascripturl_getwaypoints)), 10000);
+                Map.CallJavascriptInterface("Android", "setText", Route);
+            });
+            page.Start();
+            Click(Resource.Id.waypoints);
+            page.Join();
+            Assert.IsType<Waypoints>(Device.CurrentActivity);
+            Assert.Equal("KJFK", Text(3, Resource.Id.textview_name));
+        }
+
+        [Fact]
         public void HeightsFillEachLegFromTheReplyButStayUnknownWhenItFailsOrDoesNotMatch()
         {
             Open();
