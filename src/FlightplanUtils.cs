@@ -285,8 +285,8 @@ namespace QuickPlan.Source
         }
 
         /// <summary>
-        /// The result is not normalised, so it can be negative or 360 and above. For example, 5
-        /// true with 10 east variation gives -5. The cast also truncates the fraction.
+        /// The result is brought into 0..359. For example, 5 true with 10 east variation gives 355.
+        /// The cast truncates the fraction.
         /// </summary>
         private static int GetMagHeading(int headingTrue, double lat, double lon)
         {
@@ -296,7 +296,7 @@ namespace QuickPlan.Source
             var jd1 = runway1.yymmdd_to_julian_days(0, 5, 07);
             var variation1 = (runway1.SGMagVar((lat).ToRadians(), (lon).ToRadians(), 0, jd1, 1, args)).ToDegrees();
             
-            return (int) (headingTrue - variation1); // Subtract east variation to get magnetic heading.
+            return ((int) (headingTrue - variation1) + 360) % 360; // Subtract east variation to get magnetic heading.
         }
 
         public static string GetJsonArrayFromRaw(string rawplan)

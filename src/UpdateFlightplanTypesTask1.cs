@@ -130,7 +130,7 @@ namespace QuickPlan.Source
 				for (int i = 0; i < plankeys.Count; i++)
 				{
 					// Only add flightplan if the flightplan extension is has only one matching plankey
-					if (extension != null && (string)plankeys[i]["FileExt"] == extension && 
+					if (extension != string.Empty && (string)plankeys[i]["FileExt"] == extension && 
 						(int)plankeys[i]["DuplicateExt"] != 1)
 					{					
 						flightplan.Key = (int)plankeys[i]["PlanKey"];
@@ -139,21 +139,12 @@ namespace QuickPlan.Source
 					}
 				}
 
-				if (flightplan.Type == planToPlankeyUnknown)
+				// Flightplan extension matches multiple plankeys or none: the cache holds the plan key
+				// found for that file name, whatever its extension.
+				if (flightplan.Type == planToPlankeyUnknown && cache.ContainsKey(flightplan.Filename))
 				{
-					// Flightplan extension matches multiple plankeys   
-					for (int i = 0; i < plankeys.Count; i++)
-					{
-						// Shared extensions are resolved only from the cache, which holds the plan
-						// key found for that file name.
-						if (extension != null && (string)plankeys[i]["FileExt"] == extension && 
-							(int)plankeys[i]["DuplicateExt"] == 1 && cache.ContainsKey(flightplan.Filename))
-						{
-							flightplan.Key = cache[flightplan.Filename];
-							flightplan.Type = FlightplanUtils.GetPlanTypeDescFromPlankey(plankeys, flightplan.Key);
-							break;
-						}
-					}
+					flightplan.Key = cache[flightplan.Filename];
+					flightplan.Type = FlightplanUtils.GetPlanTypeDescFromPlankey(plankeys, flightplan.Key);
 				}
 
 				((FlightplansAdapter)listAdapter).NotifyDataSetChanged();

@@ -143,7 +143,7 @@ namespace QuickPlan.Source
                     //
                     if (i != json.Count - 1)
                     {
-                        leg = string.Format("Leg {0} cumulative dist: {1:0.0} NM", i + 1, cumDistance);
+                        leg = string.Format("Leg {0} cumulative dist: {1:0.0} NM", i, cumDistance);
                     }
                     else
                     {

@@ -51,18 +51,28 @@ namespace QuickPlan.Tests
             var listed = Plan("VA/sub/b.txt", List);
             var cached = Plan("VA/c.txt", List);
             var junk = Plan("VA/d.txt", "junk");
+            var unowned = Plan("VA/trip.csv", List);
+            var bare = Plan("VA/e", List);
             File.WriteAllText(Private(Resource.String.flightplan_cachefile), cached + "\t3\n");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "drawable", "icon.png"), Private(Resource.String.PlanIconPngFilenameSuffix) + 2);
 
             OpenList();
+            foreach (var again in new[] { 2, 3 })
+            {
+                Device.PressBack();
+                Click(Resource.Id.flightplans);
+            }
 
             var rows = Rows(Device);
-            Assert.Equal(4, rows.Count);
+            Assert.Equal(6, rows.Count);
             Assert.Equal("X-Plane FMS|a|1", rows[fms].Single());
             Assert.Equal("Waypoint List|b|32", rows[listed].Single());
             Assert.Equal("QuickPlan Raw|c|32", rows[cached].Single());
             Assert.Equal("None|d|32", rows[junk].Single());
-            Assert.Equal(new[] { cached + "\t3", listed + "\t4" }, File.ReadAllLines(Private(Resource.String.flightplan_cachefile)));
+            Assert.Equal("Waypoint List|trip|32", rows[unowned].Single());
+            Assert.Equal("Waypoint List|e|32", rows[bare].Single());
+            Assert.Equal(new[] { cached + "\t3", bare + "\t4", listed + "\t4", unowned + "\t4" },
+                File.ReadAllLines(Private(Resource.String.flightplan_cachefile)).OrderBy(l => l, StringComparer.Ordinal));
             Assert.True(File.Exists(Private(Resource.String.PlanIconPngFilenameSuffix) + 1));
             Assert.Empty(Device.Dialogs);
         }
@@ -141,6 +151,7 @@ namespace QuickPlan.Tests
             Assert.Equal(new[] { "EGLL 400 0.0 0 0", "DVR 400 70.9 105 107", "5030N 400 1188.5 266 281", "KJFK 400 1901.4 253 266" },
                 Legs(FlightplanUtils.GetJsonArrayFromRaw(Raw(egll, ("DVR", 51.1622, 1.3597), ("5030N", 50.0, -30.0), kjfk))));
             Assert.Equal(new[] { "EGLL 400 0.0 0 0", "KJFK 400 2991.1 257 270" }, Legs(FlightplanUtils.GetJsonArrayFromRaw(Raw(egll, kjfk))));
+            Assert.Equal(new[] { "S 400 0.0 0 0", "KJFK 400 99.3 352 5" }, Legs(FlightplanUtils.GetJsonArrayFromRaw(Raw(("S", 39.0, -73.5), kjfk))));
         }
     }
 }

@@ -61,7 +61,7 @@ namespace QuickPlan.Tests
             });
             Assert.Equal("EGLL|0.0 NM|0°T (0°M)|51.4775|-0.4614|-|" + Resource.Drawable.ic_clipboard_holo_light, Row(1));
             Assert.Equal("0 FT", Text(1, Resource.Id.textview_alt));
-            Assert.Equal("DVR|80.3 NM|101°T (104°M)|51.1622|1.3597|Leg 2 cumulative dist: 80.3 NM|" + Resource.Drawable.airway, Row(2));
+            Assert.Equal("DVR|80.3 NM|101°T (104°M)|51.1622|1.3597|Leg 1 cumulative dist: 80.3 NM|" + Resource.Drawable.airway, Row(2));
             Assert.Equal("KJFK|3000.0 NM|270°T (283°M)|40.6398|-73.7789|Total dist: 3080.3 NM|" + Resource.Drawable.ic_clipboard_holo_light, Row(3));
         }
 
