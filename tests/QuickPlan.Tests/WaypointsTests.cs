@@ -70,9 +70,10 @@ namespace QuickPlan.Tests
         {
             LaunchMain();
             var loaded = Map.LoadedUrls.Count;
+            var getWaypoints = S(Resource.String.javascripturl_getwaypoints);
             var page = new Thread(() =>
             {
-                SpinWait.SpinUntil(() => Map.LoadedUrls.Skip(loaded).Contains(S(Resource.String.javascripturl_getwaypoints)), 10000);
+                SpinWait.SpinUntil(() => Map.LoadedUrls.Skip(loaded).Contains(getWaypoints), 10000);
                 Map.CallJavascriptInterface("Android", "setText", Route);
             });
             page.Start();
