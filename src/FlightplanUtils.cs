@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Json;
 using System.Linq;
@@ -177,7 +178,8 @@ namespace QuickPlan.Source
         }
 
         /// <summary>
-        /// A missing key or an unparsable value both come back as 0.
+        /// A missing key or an unparsable value both come back as 0. The raw plan always uses a
+        /// decimal point, whatever the device's language.
         /// </summary>
         private static double GetDoubleFromDict(Dictionary<string, string> dictionary, string key)
         {
@@ -185,7 +187,7 @@ namespace QuickPlan.Source
             dictionary.TryGetValue(key, out valueString);
             
             double valueDecimal = 0;
-            double.TryParse(valueString, out valueDecimal);
+            double.TryParse(valueString, NumberStyles.Float, CultureInfo.InvariantCulture, out valueDecimal);
             
             return valueDecimal;
         }
@@ -301,9 +303,10 @@ namespace QuickPlan.Source
 
         public static string GetJsonArrayFromRaw(string rawplan)
         {
-            // The raw plan is "key=value" lines. A duplicate key throws in ToDictionary, and a
-            // line without '=' throws at x[1]. Any text after a second '=' is dropped.
-            var plan = ((string)rawplan).Split('\n').Select(x => x.Split('=')).ToDictionary(x => x[0], x => x[1]);
+            // The raw plan is "key=value" lines; empty lines, such as after a final newline, are
+            // skipped. A duplicate key throws in ToDictionary, and a line without '=' throws at
+            // x[1]. Any text after a second '=' is dropped.
+            var plan = ((string)rawplan).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.Split('=')).ToDictionary(x => x[0], x => x[1]);
 
             var planItems = new List<WaypointArray>();
 
@@ -387,8 +390,8 @@ namespace QuickPlan.Source
             foreach (var planItem in planItems)
             {
                 // Idents and names are escaped so they cannot end the quoted strings. Distance and
-                // headings are emitted as quoted strings.
-                jsonArray += $"[{planItem.Lat},{planItem.Lon},'{ToScriptStringContent(planItem.Ident)}',{planItem.WaypointType},'{planItem.DistanceNM}','{planItem.HeadingT}','{planItem.HeadingM}','{ToScriptStringContent(planItem.WaypointName)}'],";
+                // headings are emitted as quoted strings, all with a decimal point.
+                jsonArray += FormattableString.Invariant($"[{planItem.Lat},{planItem.Lon},'{ToScriptStringContent(planItem.Ident)}',{planItem.WaypointType},'{planItem.DistanceNM}','{planItem.HeadingT}','{planItem.HeadingM}','{ToScriptStringContent(planItem.WaypointName)}'],");
             }
 
             // Strips the trailing comma left by the loop; no items would give "[]".

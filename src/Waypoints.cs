@@ -287,7 +287,10 @@ namespace QuickPlan.Source
                     
                     // Make sure arrays match in length
                     //      
-                    this.waypoints[0].MaxLegAltFeet = "0";              // departure airport no clearance height
+                    if (this.waypoints.Count > 0)                       // empty for a route of fewer than two points
+                    {
+                        this.waypoints[0].MaxLegAltFeet = "0";          // departure airport no clearance height
+                    }
                     // Heights are applied only when the reply has one entry per waypoint.
                     // Otherwise every row keeps its current value.
                     if (jsonHeight.Count == jsonWaypoints.Count)

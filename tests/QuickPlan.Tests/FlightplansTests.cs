@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Android.App;
 using Android.Widget;
 using Newtonsoft.Json.Linq;
@@ -152,6 +154,19 @@ namespace QuickPlan.Tests
                 Legs(FlightplanUtils.GetJsonArrayFromRaw(Raw(egll, ("DVR", 51.1622, 1.3597), ("5030N", 50.0, -30.0), kjfk))));
             Assert.Equal(new[] { "EGLL 400 0.0 0 0", "KJFK 400 2991.1 257 270" }, Legs(FlightplanUtils.GetJsonArrayFromRaw(Raw(egll, kjfk))));
             Assert.Equal(new[] { "S 400 0.0 0 0", "KJFK 400 99.3 352 5" }, Legs(FlightplanUtils.GetJsonArrayFromRaw(Raw(("S", 39.0, -73.5), kjfk))));
+
+            var raw = Raw(egll, ("DVR", 51.1622, 1.3597), kjfk) + "\n";
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                raw = FlightplanUtils.GetJsonArrayFromRaw(raw);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(new[] { "EGLL 400 0.0 0 0", "DVR 400 70.9 105 107", "KJFK 400 3061.9 258 271" }, Legs(raw));
         }
     }
 }

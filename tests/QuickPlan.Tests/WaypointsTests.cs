@@ -86,6 +86,9 @@ namespace QuickPlan.Tests
         [Fact]
         public void HeightsFillEachLegFromTheReplyButStayUnknownWhenItFailsOrDoesNotMatch()
         {
+            Open("[[51.4775,-0.4614,\"EGLL\",400,\"0\",\"0\",\"0\",\"\"]]");
+            Assert.Equal(1, List.RowCount);
+            Device.PressBack();
             Open();
             var feet = JsonValue.Parse(new WebClient().UploadString(Services.Prefix + "waypointheights", Route))["waypointsHeightFeet"];
             Assert.Equal(new[] { "0 FT", $"{(int)feet[0][3]} FT", $"{(int)feet[1][3]} FT" }, Heights());
