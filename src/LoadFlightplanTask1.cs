@@ -53,18 +53,20 @@ namespace QuickPlan.Source
         {
             string flightPlan;
             var filecontentsrestpost = this.activity.GetString(Resource.String.filecontents_restpost);
-			using (StreamReader reader = new StreamReader(this.flightplan.Filename))
-			{
-				flightPlan = reader.ReadToEnd();
-			}
-
-			// The template takes the type key as {0} and the file text as {1}; the text is
-			// inserted unescaped.
-			var postData = string.Format(filecontentsrestpost, this.flightplan.Key, flightPlan);
-            var byteArray = System.Text.Encoding.UTF8.GetBytes(postData);
 
             try
             {
+                // A plan file that is gone or unreadable fails like the request below.
+                using (StreamReader planReader = new StreamReader(this.flightplan.Filename))
+                {
+                    flightPlan = planReader.ReadToEnd();
+                }
+
+                // The template takes the type key as {0} and the file text as {1}; the text is
+                // inserted unescaped.
+                var postData = string.Format(filecontentsrestpost, this.flightplan.Key, flightPlan);
+                var byteArray = System.Text.Encoding.UTF8.GetBytes(postData);
+
                 // Create a request using a URL that can receive a post.
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(this.url);
                 
@@ -122,8 +124,8 @@ namespace QuickPlan.Source
 				this.activity.SetResult(Result.Ok);
             }
 				
-			// The dialog is hidden before Finish, so it does not outlive the activity.
-			this.progress.Hide();
+			// The dialog is dismissed before Finish, so it does not outlive the activity.
+			this.progress.Dismiss();
 			activity.Finish();
 		}
 		

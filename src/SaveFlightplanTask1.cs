@@ -78,14 +78,13 @@ namespace QuickPlan.Source
 			}
 			catch
 			{
-				// Cannot read web service return blank file.
-				json = string.Empty;
+				// Cannot read web service: keep the last plan types, or none if there are none yet.
+				json = FlightplanUtils.GetFlightplanFromDisk(filename) ?? "[]";
 			}
 			
 			// Write Flightplan File
 			using (StreamWriter streamWriter = new StreamWriter(filename))
 			{
-				// Any failure writes an empty file, replacing the previous plan types.
 				streamWriter.Write(json);
 			}
 
@@ -103,7 +102,6 @@ namespace QuickPlan.Source
 			JsonValue plankeys;
 			using (StreamReader streamReader = new StreamReader(filename))
 			{
-				// An empty file written after a failed request makes this parse throw.
 				plankeys = JsonValue.Parse(streamReader.ReadToEnd());
 			}
 
@@ -137,6 +135,12 @@ namespace QuickPlan.Source
 
 			// Close dialog
 			progress.Dismiss();
+			// With no plan type known (no server yet) there is nothing to save as.
+			if (flightplanTypes.Count == 0)
+			{
+				Toast.MakeText(context, context.GetString(Resource.String.DownloadFlightplanFail), ToastLength.Long).Show();
+				return;
+			}
 			// The dialog only opens after the spinner has been filled.
 			dialog.Show();
 		}

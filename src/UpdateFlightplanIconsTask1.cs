@@ -101,7 +101,9 @@ namespace QuickPlan.Source
 					}
 					catch
 					{
-						// Cannot download icon do nothing
+						// Cannot download icon: drop a file left empty (no image in the reply) so the
+						// icon is fetched again next time
+						System.IO.File.Delete(filenameIconDownload);
 					}
 				}
 			}
@@ -120,8 +122,8 @@ namespace QuickPlan.Source
 		{
 			base.OnPostExecute(result);
 			((FlightplansAdapter)listAdapter).NotifyDataSetChanged();
-			// The dialog is hidden here, not dismissed.
-			progress.Hide();
+			// The dialog is dismissed here, as the last task of the list's load.
+			progress.Dismiss();
 		}
 	}
 }

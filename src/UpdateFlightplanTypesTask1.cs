@@ -35,7 +35,7 @@ namespace QuickPlan.Source
 		{
 			base.OnPreExecute();
 
-			// The progress dialog is created here and passed to the icon task, which hides it.
+			// The progress dialog is created here and passed to the icon task, which dismisses it.
 			progress = ProgressDialog.Show(context, context.GetString(Resource.String.DualMap), context.GetString(Resource.String.msg_LoadingFlightPlans));
 		}
 
@@ -75,14 +75,13 @@ namespace QuickPlan.Source
 			}
 			catch
 			{
-				// Cannot read web service return blank file.
-				json = string.Empty;
+				// Cannot read web service: keep the last plan types, or none if there are none yet.
+				json = FlightplanUtils.GetFlightplanFromDisk(filename) ?? "[]";
 			}
 			
 			// Write Flightplan File
 			using (StreamWriter streamWriter = new StreamWriter(filename))
 			{
-				// A failed request leaves an empty types file behind.
 				streamWriter.Write(json);
 			}
 

@@ -124,9 +124,9 @@ namespace QuickPlan.Tests
         }
 
         [Fact]
-        public void WhenTheServerFailsTheListClosesAndNothingIsDrawn()
+        public void WhenTheServerFailsOrThePlanIsGoneTheListClosesAndNothingIsDrawnAndTheLastTypesStay()
         {
-            Plan(S(Resource.String.defaultflightplanfoldername) + "/bad.fms", "junk");
+            var bad = Plan(S(Resource.String.defaultflightplanfoldername) + "/bad.fms", "junk");
             var list = OpenList();
             var urls = Map.LoadedUrls.Count;
 
@@ -137,6 +137,18 @@ namespace QuickPlan.Tests
             Assert.Equal(urls, Map.LoadedUrls.Count);
             Assert.Null(Globals.LatestWaypoints);
             Assert.False(Find<ImageButton>(Resource.Id.flightplan_delete).Enabled);
+
+            Click(Resource.Id.flightplans);
+            File.Delete(bad);
+            Device.Run(() => ((ListActivity)Device.CurrentActivity).ListView).ClickItem(0);
+            Assert.True(Device.RunUntilIdle());
+            Assert.IsType<Main>(Device.CurrentActivity);
+            Assert.Equal(urls, Map.LoadedUrls.Count);
+
+            Services.Stop();
+            Plan(bad, "junk");
+            Click(Resource.Id.flightplans);
+            Assert.Equal("X-Plane FMS|bad|32", Rows(Device)[bad].Single());
         }
 
         [Fact]

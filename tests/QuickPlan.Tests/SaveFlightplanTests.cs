@@ -69,7 +69,7 @@ namespace QuickPlan.Tests
         }
 
         [Fact]
-        public void WhenTheServerFailsTheSaveToastsTheFailureAndWritesNothing()
+        public void WhenTheServerFailsTheSaveToastsTheFailureAndWritesNothingAndTheDialogKeepsTheLastTypes()
         {
             LaunchMain();
             OpenSaveDialog();
@@ -81,6 +81,13 @@ namespace QuickPlan.Tests
 
             Assert.Equal(new[] { S(Resource.String.DownloadFlightplanFail) + Path.Combine(Dir(), S(Resource.String.default_flightplan_name)) + ".fms", S(Resource.String.DownloadFlightplanCheckFormat) }, Device.Toasts);
             Assert.False(Directory.Exists(Dir()));
+
+            Assert.Equal(3, OpenSaveDialog().Adapter.Count);
+            TopDialog.Press(DialogButtonType.Negative);
+            File.Delete(Path.Combine(Device.PrivateFolder, S(Resource.String.flightplantypes_file)));
+            Click(Resource.Id.flightplan_save);
+            Assert.Empty(Device.Dialogs);
+            Assert.Equal(S(Resource.String.DownloadFlightplanFail), Device.Toasts[2]);
         }
     }
 }
