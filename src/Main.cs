@@ -520,7 +520,7 @@ namespace QuickPlan.Source {
         public void BlankOutProfileGraph() {
             var display                   = WindowManager.DefaultDisplay;
             var graph                     = FindViewById<ImageView>(Resource.Id.graph);
-            var bitmap                    = Bitmap.CreateBitmap((int)display.Width, (int) (display.Width*0.2f), Bitmap.Config.Argb8888);
+            var bitmap                    = Bitmap.CreateBitmap(display.Width, (int) (display.Width*Globals.ProfileGraphHeightRatio), Bitmap.Config.Argb8888);
             bitmap.EraseColor(Color.DarkBlue);
             var canvas                    = new Canvas(bitmap);
             var paint                     = new Paint(PaintFlags.AntiAlias);
@@ -541,7 +541,7 @@ namespace QuickPlan.Source {
             webclientProfileGraph         = new WebClient();
             // WebClient Event completed
             webclientProfileGraph.UploadDataCompleted += (object sender, UploadDataCompletedEventArgs e) => {
-                if(e.Error != null || e.Result.Length < 2600) {
+                if(e.Error != null || e.Result.Length < Globals.ProfileGraphMinGraphSize) {
                     // Hide progress bar
                     RunOnUiThread(() => { progressBar.Visibility = ViewStates.Invisible; BlankOutProfileGraph();});
                     return;
@@ -550,7 +550,7 @@ namespace QuickPlan.Source {
                         // Convert FileData to Bitmap and display
                         var bitmap            = BitmapFactory.DecodeByteArray (e.Result, 0, e.Result.Length);
                         var graph             = FindViewById<ImageView>(Resource.Id.graph);
-                        graph.SetAlpha(220);
+                        graph.SetAlpha(Globals.ProfileGraphAlpha);
                         graph.SetImageBitmap(bitmap);
                         // Hide progress bar
                         progressBar.Visibility    = ViewStates.Invisible;
@@ -567,7 +567,7 @@ namespace QuickPlan.Source {
             var altitude                   = preferences.GetInt(GetString(Resource.String.PrefKeyWaypointAltitude), 5500);
             var display                    = WindowManager.DefaultDisplay;
             var url  = Globals.ValleTixJson.FetchValue(this, GetString(Resource.String.html_profile_graph_url));
-            var uri  = string.Format(url, display.Width, (int) (display.Width*0.2f), altitude);
+            var uri  = string.Format(url, display.Width, (int) (display.Width*Globals.ProfileGraphHeightRatio), altitude);
             progressBar                    = FindViewById<ProgressBar>(Resource.Id.profileprogressbar);
             var graph                      = FindViewById<ImageView>(Resource.Id.graph);
             if(graph.Visibility == ViewStates.Visible) {

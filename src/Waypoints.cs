@@ -29,7 +29,7 @@ namespace QuickPlan.Source
             base.OnCreate(bundle);
 
             // Create header object (data entry cells), will be the first row in the grid
-            View header = LayoutInflater.Inflate(2130903049, ListView, false);
+            View header = LayoutInflater.Inflate(Resource.Layout.WaypointsHeader, ListView, false);
             // The header takes list position 0, so every row position is one higher than its index
             // in waypoints.
             ListView.AddHeaderView(header, null, false);

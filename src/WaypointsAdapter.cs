@@ -61,7 +61,7 @@ namespace QuickPlan.Source
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
 			// A new view is inflated for every row and convertView is not reused.
-			View data = context.LayoutInflater.Inflate(2130903048, null);
+			View data = context.LayoutInflater.Inflate(Resource.Layout.Waypoints, null);
 	        Waypoint waypoint = GetItem(position);
             data.FindViewById<ImageView>(Resource.Id.imageview).SetImageResource(GetIconImage(waypoint.Kind));
 			data.FindViewById<TextView>(Resource.Id.textview_name).Text = waypoint.Name;
