@@ -306,7 +306,7 @@ namespace QuickPlan.Source
             // The raw plan is "key=value" lines; empty lines, such as after a final newline, are
             // skipped. A duplicate key throws in ToDictionary, and a line without '=' throws at
             // x[1]. Any text after a second '=' is dropped.
-            var plan = ((string)rawplan).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.Split('=')).ToDictionary(x => x[0], x => x[1]);
+            var plan = rawplan.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.Split('=')).ToDictionary(x => x[0], x => x[1]);
 
             var planItems = new List<WaypointArray>();
 

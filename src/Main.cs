@@ -310,7 +310,7 @@ namespace QuickPlan.Source {
                     button.Visibility = ViewStates.Visible;
                 }
             } else {
-                foreach(var button in buttonListLeft) {
+                foreach(var button in buttonList) {
                     button.Visibility = ViewStates.Invisible;
                 }
             }
@@ -326,24 +326,20 @@ namespace QuickPlan.Source {
         void ToggleRightButtons(Boolean forceShow=false, Boolean forceHide=false) {
             var buttonList        = buttonListRight;
             if(forceShow) {
-                var desiredState  = ViewStates.Visible;
                 foreach(var button in buttonList) {
-                    button.Visibility = desiredState;
+                    button.Visibility = ViewStates.Visible;
                 }
             } else if(forceHide) {
-                var desiredState  = ViewStates.Invisible;
                 foreach(var button in buttonList) {
-                    button.Visibility = desiredState;
+                    button.Visibility = ViewStates.Invisible;
                 }
             } else if(buttonList[0].Visibility == ViewStates.Invisible) {
-                var desiredState  = ViewStates.Visible;
                 foreach(var button in buttonList) {
-                    button.Visibility = desiredState;
+                    button.Visibility = ViewStates.Visible;
                 }
             } else {
-                var desiredState  = ViewStates.Invisible;
                 foreach(var button in buttonList) {
-                    button.Visibility = desiredState;
+                    button.Visibility = ViewStates.Invisible;
                 }
             }
         }
@@ -456,9 +452,8 @@ namespace QuickPlan.Source {
                 //
                 if(!string.IsNullOrEmpty(icao)) {
                     // Determine if the save checkbox was checked - Save the entry in this case
-                    CheckBox checkbox     = (CheckBox)AirportSearchView.FindViewById<CheckBox>(Resource.Id.checkBox1);
-                    Boolean checkBoxCheckedState = checkbox.Checked;
-                    if(checkBoxCheckedState) {
+                    CheckBox checkbox     = AirportSearchView.FindViewById<CheckBox>(Resource.Id.checkBox1);
+                    if(checkbox.Checked) {
                         SaveFavouriteIcao(icao);
                     }
                     webview.LoadUrl(string.Format(GetString(Resource.String.js_javascript_search_airport), icao));

@@ -59,28 +59,28 @@ namespace QuickPlan.Source
 			List<CheckBoxPreference> navaidList = new List<CheckBoxPreference>();
 
 			preferenceKey = GetString(Resource.String.NavaidsShowAll);
-			navaidList.Add(((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey)));
+			navaidList.Add((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey));
 
 			preferenceKey = GetString(Resource.String.NavaidsHideAll);
-			navaidList.Add(((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey)));
+			navaidList.Add((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey));
 
 			preferenceKey = GetString(Resource.String.NavaidsCities);
-			navaidList.Add(((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey)));
+			navaidList.Add((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey));
 
 			preferenceKey = GetString(Resource.String.NavaidsFIR);
-			navaidList.Add(((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey)));
+			navaidList.Add((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey));
 
 			preferenceKey = GetString(Resource.String.NavaidsNDB);
-			navaidList.Add(((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey)));
+			navaidList.Add((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey));
 
 			preferenceKey = GetString(Resource.String.NavaidsRoutes);
-			navaidList.Add(((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey)));
+			navaidList.Add((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey));
 
 			preferenceKey = GetString(Resource.String.NavaidsVOR);
-			navaidList.Add(((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey)));
+			navaidList.Add((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey));
 
 			preferenceKey = GetString(Resource.String.NavaidsWPT);
-			navaidList.Add(((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey)));
+			navaidList.Add((CheckBoxPreference)preferenceScreen.FindPreference(preferenceKey));
 
 			return navaidList;
 		}

@@ -50,7 +50,7 @@ namespace QuickPlan.Source
                     view.LoadUrl(activity.GetString(Resource.String.navaid_registered_mode));
 
                 // The instance is not kept; only what its constructor does to the view matters.
-                HideShowNavaids hideShowNavaids = new HideShowNavaids(this.application, view);
+                new HideShowNavaids(this.application, view);
             }
         }
 
@@ -63,7 +63,7 @@ namespace QuickPlan.Source
             base.OnLoadResource(view, url); 
 
             if (url.Contains(view.Context.GetString(Resource.String.flightplan_callback_updateprofileview)))
-                ((Main)activity as Main).RefreshProfileGraph();
+                ((Main)activity).RefreshProfileGraph();
             else if (url.Contains(view.Context.GetString(Resource.String.flightplan_callback_updatewaypointlist)))
                 Globals.LatestWaypointsAreFromFlightplanLoad = false;
         }
@@ -97,13 +97,12 @@ namespace QuickPlan.Source
                 Globals.ButtonDeleteFlightplanEnabled = false;
                 
                 // Clear the profile graph as the flightplan has been cleared
-                ((Main)activity as Main).BlankOutProfileGraph();
+                ((Main)activity).BlankOutProfileGraph();
             }
             else if (url.Contains(view.Context.GetString(Resource.String.flightplan_callback_icaonotfound)))
             {
                 // The ICAO passed was invalid
-                Toast toast = Toast.MakeText(view.Context, view.Context.GetString(Resource.String.icaonotfound), ToastLength.Short);
-                toast.Show();
+                Toast.MakeText(view.Context, view.Context.GetString(Resource.String.icaonotfound), ToastLength.Short).Show();
             }
             
             // If a button state has changed, set all their states in one go so the activity has a chance to healthcheck the states

@@ -113,13 +113,10 @@ namespace QuickPlan.Source
 			// exactly.
 			string selection = ((TextView)view.FindViewById<Spinner>(Resource.Id.flightPlanTypeSpinner).SelectedView).Text.ToString();
 
-			int plankey;
-			string fileExtension;
-
 			var plankeyAndExtension = FlightplanUtils.GetPlankeyFromPlanTypeDesc(plankeys, selection);
 
-			plankey = plankeyAndExtension.Plankey;
-			fileExtension = plankeyAndExtension.FileExt;
+			int plankey = plankeyAndExtension.Plankey;
+			string fileExtension = plankeyAndExtension.FileExt;
 
 			// Create filename from default value
 			string newFilename = Path.Combine(new FlightplansFolder().GetFolder(activity), view.FindViewById<EditText>(Resource.Id.flightPlanName).Text).Trim() + "." + fileExtension;

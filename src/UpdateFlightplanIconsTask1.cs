@@ -61,7 +61,7 @@ namespace QuickPlan.Source
 			// Download each plan type Png Icon and decode into a local bitmap file
 			for (int i = 0; i < plankeys.Count; i++)
 			{
-				string plankey = ((object)plankeys[i]["PlanKey"]).ToString();
+				string plankey = plankeys[i]["PlanKey"].ToString();
 				string filenameIconDownload = System.IO.Path.Combine(Globals.GetLocalStorageFolder(), iconFilenameSuffix + plankey);
 
 				// An icon already on disk is never fetched again.

@@ -72,7 +72,7 @@ namespace QuickPlan.Source
             //
             var result = new Intent();
             result.PutExtra("altchanged", status);
-            this.SetResult((Result)Android.App.Result.Ok, result);
+            this.SetResult(Result.Ok, result);
             base.OnBackPressed();       // go back to QpMainActivity, which will get the status in the above result setting
         }
 
@@ -209,7 +209,7 @@ namespace QuickPlan.Source
                 var result = new Intent();
                 result.PutExtra("latlon", latlon);
                 result.PutExtra("clicked", 1);
-                this.SetResult((Result)Android.App.Result.Ok, result);
+                this.SetResult(Result.Ok, result);
                 // Finishing here returns to the caller without the "altchanged" extra. Only the
                 // back button sends that.
                 this.Finish();

@@ -78,25 +78,25 @@ namespace QuickPlan.Source
             weatherKeyName = GetString(Resource.String.MenuItemName_HideAll);
             // Each lookup assumes the key exists in the layout and is a CheckBoxPreference.
             // Otherwise a null entry is stored and fails later on .Checked.
-            weatherObjects.Add((CheckBoxPreference)preferenceScreen.FindPreference(weatherKeyName)as CheckBoxPreference);
+            weatherObjects.Add((CheckBoxPreference)preferenceScreen.FindPreference(weatherKeyName));
 
             weatherKeyName = GetString(Resource.String.MenuItemName_WindAltMetar);
-            weatherObjects.Add((CheckBoxPreference)preferenceScreen.FindPreference(weatherKeyName) as CheckBoxPreference);
+            weatherObjects.Add((CheckBoxPreference)preferenceScreen.FindPreference(weatherKeyName));
 
             weatherKeyName = GetString(Resource.String.MenuItemName_VatsimBooking);
-            weatherObjects.Add((CheckBoxPreference)preferenceScreen.FindPreference(weatherKeyName) as CheckBoxPreference);
+            weatherObjects.Add((CheckBoxPreference)preferenceScreen.FindPreference(weatherKeyName));
 
             weatherKeyName = GetString(Resource.String.MenuItemName_StormAlert);
-            weatherObjects.Add((CheckBoxPreference)preferenceScreen.FindPreference(weatherKeyName) as CheckBoxPreference);
+            weatherObjects.Add((CheckBoxPreference)preferenceScreen.FindPreference(weatherKeyName));
 
             weatherKeyName = GetString(Resource.String.MenuItemName_WeatherVis);
-            weatherObjects.Add((CheckBoxPreference)preferenceScreen.FindPreference(weatherKeyName) as CheckBoxPreference);
+            weatherObjects.Add((CheckBoxPreference)preferenceScreen.FindPreference(weatherKeyName));
 
             weatherKeyName = GetString(Resource.String.MenuItemName_WeatherRadar);
-            weatherObjects.Add((CheckBoxPreference)preferenceScreen.FindPreference(weatherKeyName) as CheckBoxPreference);
+            weatherObjects.Add((CheckBoxPreference)preferenceScreen.FindPreference(weatherKeyName));
 
             weatherKeyName = GetString(Resource.String.MenuItemName_Temperature);
-            weatherObjects.Add((CheckBoxPreference)preferenceScreen.FindPreference(weatherKeyName) as CheckBoxPreference);
+            weatherObjects.Add((CheckBoxPreference)preferenceScreen.FindPreference(weatherKeyName));
 
             return weatherObjects;
         }
