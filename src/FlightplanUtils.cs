@@ -167,9 +167,9 @@ namespace QuickPlan.Source
         {
             try
             {
-                using (var reader = new StreamWriter(filename, true))
+                using (var writer = new StreamWriter(filename, true))
                 {
-                    reader.WriteLine("{0}\t{1}", key, value);
+                    writer.WriteLine("{0}\t{1}", key, value);
                 }
             }
             catch (Exception ex)
@@ -292,13 +292,13 @@ namespace QuickPlan.Source
         /// </summary>
         private static int GetMagHeading(int headingTrue, double lat, double lon)
         {
-            var args = new double[6];
-            var runway1 = new MagVar();
+            var field = new double[6];
+            var magVar = new MagVar();
             // The variation is computed for a fixed date and altitude 0, not for the current date.
-            var jd1 = runway1.yymmdd_to_julian_days(0, 5, 07);
-            var variation1 = (runway1.SGMagVar((lat).ToRadians(), (lon).ToRadians(), 0, jd1, 1, args)).ToDegrees();
+            var julianDays = magVar.yymmdd_to_julian_days(0, 5, 07);
+            var variation = magVar.SGMagVar(lat.ToRadians(), lon.ToRadians(), 0, julianDays, 1, field).ToDegrees();
             
-            return ((int) (headingTrue - variation1) + 360) % 360; // Subtract east variation to get magnetic heading.
+            return ((int) (headingTrue - variation) + 360) % 360; // Subtract east variation to get magnetic heading.
         }
 
         public static string GetJsonArrayFromRaw(string rawplan)

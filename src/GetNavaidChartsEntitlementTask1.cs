@@ -67,9 +67,9 @@ namespace QuickPlan.Source
 
             // FetchValue performs its own download, which is why it has to run here off the UI
             // thread.
-            var urlKeyUrl = Globals.ValleTixJson.FetchValue(this.application, this.application.GetString(Resource.String.entitlementdburlkey));
+            var urlTemplate = Globals.ValleTixJson.FetchValue(this.application, this.application.GetString(Resource.String.entitlementdburlkey));
             // The URL template takes the first name as {0} and the email as {1}.
-            var url = string.Format(urlKeyUrl, firstname, email);
+            var url = string.Format(urlTemplate, firstname, email);
 
             try
             {

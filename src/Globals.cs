@@ -126,9 +126,9 @@ namespace QuickPlan.Source
                 var value = string.Empty;
                 using (WebClient wc = new WebClient())
                 {
-                    var urlKeyUrl = wc.DownloadString(context.GetString(Resource.String.urlkeydbyrl));
+                    var keyDocument = wc.DownloadString(context.GetString(Resource.String.urlkeydbyrl));
 
-                    var json = JObject.Parse(urlKeyUrl);
+                    var json = JObject.Parse(keyDocument);
                     value = (string)json.SelectToken(key);
                 }
 

@@ -144,11 +144,11 @@ namespace QuickPlan.Source {
                 textviewHiddenJavascript.LayoutParameters      = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
                 Globals.HiddenJavascriptTextView               = textviewHiddenJavascript;
                 //
-                const string myClass = "com/valletix/jsinterface/JSInterface";
-                var cls              = JNIEnv.FindClass(myClass);
-                var constructorId    = JNIEnv.GetMethodID(cls, "<init>", "()V");
-                var methodId         = JNIEnv.GetMethodID(cls, "SetTextView", "(Landroid/widget/TextView;)V");
-                nint objRef          = JNIEnv.NewObject(cls, constructorId);
+                const string jsInterfaceClass = "com/valletix/jsinterface/JSInterface";
+                var cls                       = JNIEnv.FindClass(jsInterfaceClass);
+                var constructorId             = JNIEnv.GetMethodID(cls, "<init>", "()V");
+                var methodId                  = JNIEnv.GetMethodID(cls, "SetTextView", "(Landroid/widget/TextView;)V");
+                nint objRef                   = JNIEnv.NewObject(cls, constructorId);
                 JNIEnv.CallVoidMethod(objRef, methodId, new JValue(textviewHiddenJavascript));
                 webview.AddJavascriptInterface(new Java.Lang.Object(objRef, JniHandleOwnership.TransferLocalRef), "Android");
                 // Enable Javascript
@@ -345,7 +345,7 @@ namespace QuickPlan.Source {
         }
 
         void SaveFlightplan() {
-            var progressBar               = ProgressDialog.Show(this, GetString(Resource.String.title_savingflightplan), GetString(Resource.String.message_please_wait));
+            var progress                  = ProgressDialog.Show(this, GetString(Resource.String.title_savingflightplan), GetString(Resource.String.message_please_wait));
             var factoryInflater           = LayoutInflater.From(this);
             FlightplanSaveView            = factoryInflater.Inflate(Resource.Layout.dialog_flightplan_save, null);
             // Set default name of flightplan textview
@@ -360,7 +360,7 @@ namespace QuickPlan.Source {
             builder.SetNegativeButton(GetString(Resource.String.label_okcancel_prompt_negative), CancelSaveFlightplanClicked);
             FlightplanSaveDialog          = builder.Create();
 
-            new SaveFlightplanTask1(this, GetString(Resource.String.flightplanserverdbfetchurlkey), FlightplanSaveView, progressBar, FlightplanSaveDialog).Execute();
+            new SaveFlightplanTask1(this, GetString(Resource.String.flightplanserverdbfetchurlkey), FlightplanSaveView, progress, FlightplanSaveDialog).Execute();
         }
 
         void SaveFlightplanClicked(Object sender, DialogClickEventArgs e) {

@@ -56,20 +56,20 @@ namespace QuickPlan.Source
 			}
 
 			// Get the plankey icon filename 
-			var iconFilenameSuffix = context.GetString(Resource.String.PlanIconPngFilenameSuffix);
+			var iconFilenamePrefix = context.GetString(Resource.String.PlanIconPngFilenameSuffix);
 
 			// Download each plan type Png Icon and decode into a local bitmap file
 			for (int i = 0; i < plankeys.Count; i++)
 			{
 				string plankey = plankeys[i]["PlanKey"].ToString();
-				string filenameIconDownload = System.IO.Path.Combine(Globals.GetLocalStorageFolder(), iconFilenameSuffix + plankey);
+				string filenameIconDownload = System.IO.Path.Combine(Globals.GetLocalStorageFolder(), iconFilenamePrefix + plankey);
 
 				// An icon already on disk is never fetched again.
 				if (!System.IO.File.Exists(filenameIconDownload))
 				{
 					// The plan key is added to the end of the request body.
 					string requestIconPlankeyWithPlanID = request + plankey;
-					byte[] requestenBytes = System.Text.Encoding.UTF8.GetBytes(requestIconPlankeyWithPlanID);
+					byte[] requestBytes = System.Text.Encoding.UTF8.GetBytes(requestIconPlankeyWithPlanID);
 
 					try
 					{
@@ -77,11 +77,11 @@ namespace QuickPlan.Source
 						HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
 						httpWebRequest.Method = context.GetString(Resource.String.HttpPost);
 						httpWebRequest.ContentType = context.GetString(Resource.String.HttpContentType);
-						httpWebRequest.ContentLength = requestenBytes.Length;
+						httpWebRequest.ContentLength = requestBytes.Length;
 						httpWebRequest.ReadWriteTimeout = context.Resources.GetInteger(Resource.Integer.GuiJSONNavAidRequestTimeout);
 
 						Stream requestStream = httpWebRequest.GetRequestStream();
-						requestStream.Write(requestenBytes, 0, requestenBytes.Length);
+						requestStream.Write(requestBytes, 0, requestBytes.Length);
 						requestStream.Close();
 
 						WebResponse webResponse = httpWebRequest.GetResponse();
@@ -112,7 +112,7 @@ namespace QuickPlan.Source
 			foreach (var flightplan in flightplans)
 			{
 				// A path is set even when no icon was downloaded for that key.
-				flightplan.IconFilename = System.IO.Path.Combine(Globals.GetLocalStorageFolder(), iconFilenameSuffix + flightplan.Key);
+				flightplan.IconFilename = System.IO.Path.Combine(Globals.GetLocalStorageFolder(), iconFilenamePrefix + flightplan.Key);
 			}
 
 			return true;

@@ -107,7 +107,7 @@ namespace QuickPlan.Source
 			var cache = FlightplanUtils.GetPlanTypeCache(cachename);
 
 			// Flightplan is converted to Plankey using the server database.
-			string planToPlankeyUnknown = context.GetString(Resource.String.UnknownFlightPlanTypeDesc);
+			string unknownPlanTypeDesc = context.GetString(Resource.String.UnknownFlightPlanTypeDesc);
 
 			// Flightplan cache is used for unkown flightplans so they only need to be looked up once
 			// They will not be cached until they are opened
@@ -120,7 +120,7 @@ namespace QuickPlan.Source
 				// Every plan starts as the route plan key with the unknown type until a match is
 				// found.
 				flightplan.Key = planRouteFlightPlanTypeKey; 
-				flightplan.Type = planToPlankeyUnknown;
+				flightplan.Type = unknownPlanTypeDesc;
 
 				// The extension is lower-cased without its dot; a file with no extension gives an
 				// empty string.
@@ -140,7 +140,7 @@ namespace QuickPlan.Source
 
 				// Flightplan extension matches multiple plankeys or none: the cache holds the plan key
 				// found for that file name, whatever its extension.
-				if (flightplan.Type == planToPlankeyUnknown && cache.ContainsKey(flightplan.Filename))
+				if (flightplan.Type == unknownPlanTypeDesc && cache.ContainsKey(flightplan.Filename))
 				{
 					flightplan.Key = cache[flightplan.Filename];
 					flightplan.Type = FlightplanUtils.GetPlanTypeDescFromPlankey(plankeys, flightplan.Key);
@@ -149,7 +149,7 @@ namespace QuickPlan.Source
 				((FlightplansAdapter)listAdapter).NotifyDataSetChanged();
 
 				// Flightplan not found in plankey or cache forward this flight plan name to the server for plantype lookup.
-				if (flightplan.Type == planToPlankeyUnknown)
+				if (flightplan.Type == unknownPlanTypeDesc)
 				{
 					// Each plan still unknown gets its own server lookup task.
 					var flightplanTask = new UpdateFlightplanTypesTask2(context, flightplan, url, listAdapter);

@@ -45,14 +45,14 @@ namespace QuickPlan.Source
                 
             // Set widget listeners
             //
-            var buttonAltIncrement = FindViewById<Button>(Resource.Id.button_increment1000);
-            buttonAltIncrement.Click += delegate { this.ChangeFlightplanAltitude(1000); };
-            buttonAltIncrement = FindViewById<Button>(Resource.Id.button_decrement1000);
-            buttonAltIncrement.Click += delegate { this.ChangeFlightplanAltitude(-1000); };
-            buttonAltIncrement = FindViewById<Button>(Resource.Id.button_increment100);
-            buttonAltIncrement.Click += delegate { this.ChangeFlightplanAltitude(100); };
-            buttonAltIncrement = FindViewById<Button>(Resource.Id.button_decrement100);
-            buttonAltIncrement.Click += delegate { this.ChangeFlightplanAltitude(-100); };
+            var buttonAltitude = FindViewById<Button>(Resource.Id.button_increment1000);
+            buttonAltitude.Click += delegate { this.ChangeFlightplanAltitude(1000); };
+            buttonAltitude = FindViewById<Button>(Resource.Id.button_decrement1000);
+            buttonAltitude.Click += delegate { this.ChangeFlightplanAltitude(-1000); };
+            buttonAltitude = FindViewById<Button>(Resource.Id.button_increment100);
+            buttonAltitude.Click += delegate { this.ChangeFlightplanAltitude(100); };
+            buttonAltitude = FindViewById<Button>(Resource.Id.button_decrement100);
+            buttonAltitude.Click += delegate { this.ChangeFlightplanAltitude(-100); };
 
             this.UpdateWaypointData();
         }
@@ -73,7 +73,7 @@ namespace QuickPlan.Source
             var result = new Intent();
             result.PutExtra("altchanged", status);
             this.SetResult(Result.Ok, result);
-            base.OnBackPressed();       // go back to QpMainActivity, which will get the status in the above result setting
+            base.OnBackPressed();       // go back to Main, which will get the status in the above result setting
         }
 
 
