@@ -113,7 +113,7 @@ namespace QuickPlan.Source
 
         #endregion
 
-        #region 
+        #region NESTED CLASSES
 
         /// <summary>
         /// Looks up a value by JSON path in a key document that is downloaded again on every call.

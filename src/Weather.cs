@@ -178,9 +178,9 @@ namespace QuickPlan.Source
             {
                 weatherObjects[i].Checked = enableWeather;
             }
-            // firstWeatherItem - 1 is the hide-all index, which is set opposite to the layers.
-            // With enableWeather false, every layer is off and "Weather OFF" is on.
-            weatherObjects[this.firstWeatherItem - 1].Checked = !enableWeather;  // off if weather on, on if weatherj off
+            // The hide-all item is set opposite to the layers. With enableWeather false, every
+            // layer is off and "Weather OFF" is on.
+            weatherObjects[this.hideWeatherItem].Checked = !enableWeather;  // off if weather on, on if weather off
         }
 
     }
